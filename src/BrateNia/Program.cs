@@ -13,7 +13,7 @@ namespace BrateNia
         static void Main()
         {
             // Application.Run blocks here until this form closes.
-            Application.Run(new BelvodorForm());
+            Application.Run(new HxzForm());
             
             GPRSConnection.Setup("http://www.mobileportal.example");
         }

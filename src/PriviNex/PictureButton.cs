@@ -1,7 +1,7 @@
 using System.Windows.Forms;
 using System.Drawing;
 
-namespace PriviNex
+namespace hxzn
 {
     /// <summary>
     /// A button drawn from images: PressedImage while pressed, otherwise BackgroundImage, with Text

@@ -3,6 +3,13 @@ using System;
 namespace BrateNia.browse
 {
     /// <summary>
+    /// Callbacks: one reports that the page history changed, the other hands over a request to
+    /// send.
+    /// </summary>
+    public delegate void DelegateNotifyPageUpdate(PageHistory pageHistory);
+    public delegate void DelegateNotifySendReq(Req req);
+
+    /// <summary>
     /// Paging state of one list: pageInfos holds one slot per page, null until that page has been
     /// fetched.
     /// </summary>
