@@ -221,10 +221,10 @@ namespace BrateNia.form
         private void UpdateBufferStatus(string desc)
         {
             //通过检查播放器内部的状态值来修改状态文本框中的内容
-            if (ar != null)
+            if (ar != null && ar.IsCompleted)
             {
-                // Completes the BeginInvoke from the previous tick, so each async result is ended
-                // once and then cleared.
+                // ar is the BeginInvoke that runs this very call until it returns, so it is ended
+                // only once completed: waiting on it here would block the UI thread for good.
                 this.EndInvoke(ar);
                 ar = null;
 
