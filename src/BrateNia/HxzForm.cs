@@ -955,7 +955,7 @@ namespace BrateNia
 
                 temp = itemInfo1.name.Split(' ');
 
-                string filepath = Assembly.GetExecutingAssembly().GetName().CodeBase;
+                string filepath = Assembly.GetExecutingAssembly().Location;
                 string path = Path.GetDirectoryName(filepath);
 
                 if (!File.Exists(path + "HxzMp3"))
@@ -980,7 +980,7 @@ namespace BrateNia
 
                 temp = itemInfo.name.Split(' ');
 
-                string filepath = Assembly.GetExecutingAssembly().GetName().CodeBase;
+                string filepath = Assembly.GetExecutingAssembly().Location;
                 string path = Path.GetDirectoryName(filepath);
 
                 if (!File.Exists(path + "HxzMp3"))

@@ -60,10 +60,10 @@ namespace filedownload
 				{
 					if (percent < 100)
 					{
-                        // Needs at least three backslashes, e.g. "\a\b\c.mp3" splits into "", "a",
-                        // "b", "c.mp3", giving "c.mp3".
+                        // The file's name is the part after the last backslash, e.g. "\a\b\c.mp3"
+                        // gives "c.mp3".
                         string[] sArray = fd.fname.Split('\\');
-                        item.Text = sArray[3] + " " + fd.Status;
+                        item.Text = sArray[sArray.Length - 1] + " " + fd.Status;
 					}
 					else
 					{

@@ -1,0 +1,93 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using BrateNia.browse;
+using BrateNia.form;
+using BrateNia.record;
+using Xunit;
+
+namespace BrateNia.Tests
+{
+    public class DownloadTests
+    {
+        private static T WaitFor<T>(Func<T> found) where T : class
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            T result;
+            while ((result = found()) == null)
+            {
+                Assert.True(watch.ElapsedMilliseconds < 20000, "timed out");
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            return result;
+        }
+
+        [Fact]
+        public void DownloadMenuFetchesTheChapterIntoTheProgramsFolderWithProgress()
+        {
+            byte[] content = new byte[8192];
+            new Random(1).NextBytes(content);
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            HttpListener http = new HttpListener();
+            http.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            http.Start();
+            ManualResetEvent gate = new ManualResetEvent(false);
+            ThreadPool.QueueUserWorkItem(delegate
+            {
+                HttpListenerResponse response = http.GetContext().Response;
+                response.ContentLength64 = content.Length;
+                response.OutputStream.Write(content, 0, 2048);
+                response.OutputStream.Flush();
+                gate.WaitOne();
+                response.OutputStream.Write(content, 2048, content.Length - 2048);
+                response.Close();
+            });
+
+            string records = Path.GetTempFileName();
+            File.Delete(records);
+            HxzForm.recentDownloadList = new RecordList(records, 7);
+            ItemInfo chapter = new ItemInfo();
+            chapter.id = 77;
+            chapter.name = "下载测试第一回 03:20";
+            chapter.type = ItemInfo.TYPE_URL;
+            chapter.url = "http://127.0.0.1:" + port + "/media/chapter1.mp3";
+            ListView readList = new ListView();
+            readList.Items.Add(new ListViewItem("下载测试第一回") { Tag = chapter });
+            HxzForm form = new HxzForm();
+            Assert.NotEqual(IntPtr.Zero, form.Handle);
+            BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
+            typeof(HxzForm).GetField("ReadList", flags).SetValue(form, readList);
+            typeof(HxzForm).GetMethod("downLoadMenu_Click", flags).Invoke(form, new object[] { null, EventArgs.Empty });
+
+            DownLoadForm downLoadForm = Application.OpenForms.OfType<DownLoadForm>().Single();
+            ListView rows = downLoadForm.Controls.OfType<ListView>().Single();
+            Assert.Single(rows.Items);
+            gate.Set();
+            Form done = WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "下载完成提示"));
+            Assert.Matches(@"^下载测试第一回\.mp3 \d\d%\(\d/8kb\)$", rows.Items[0].Text);
+
+            done.Invoke(new MethodInvoker(delegate { done.DialogResult = DialogResult.OK; }));
+            WaitFor(() => rows.Items.Count == 0 ? rows : null);
+            string folder = Path.GetDirectoryName(typeof(HxzForm).Assembly.Location);
+            string file = Path.Combine(folder, "下载测试第一回.mp3");
+            Assert.Equal(content, File.ReadAllBytes(file));
+            Assert.Equal(77, HxzForm.recentDownloadList.ToPageHistory().pageInfos[0].items[0].id);
+
+            File.Delete(file);
+            File.Delete(records);
+            downLoadForm.Close();
+            form.Dispose();
+            http.Stop();
+        }
+    }
+}
