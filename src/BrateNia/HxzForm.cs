@@ -229,6 +229,7 @@ namespace BrateNia
         {
                 List<String> loreList = new List<String>();
                 loreList.Add(todayMsg);
+                content = "";
                 foreach (String m in loreList)
                 {
                         content += "          " + m;
