@@ -804,6 +804,7 @@ namespace BrateNia
             this.channingMenu.Text = "作品简介";
             this.MyChooseMenu.MenuItems.Add(channingMenu);
             this.tempForm.Menu = MyMenu;
+            this.channingMenu.Click += new System.EventHandler(this.channingMenu_Click);
 
 
             this.addHxaMenu = new MenuItem();
@@ -811,6 +812,16 @@ namespace BrateNia
             this.MyChooseMenu.MenuItems.Add(this.addHxaMenu);
             this.tempForm.Menu = this.MyMenu;
             addHxaMenu.Click += new System.EventHandler(this.addHxaMenu_Click);
+
+            //我的话匣子列表：删除所选
+            if (DelMenuBol && browseHistory.pageHisotries.Count == 1)
+            {
+                MenuItem delMenu = new MenuItem();
+                delMenu.Text = "删除所选";
+                this.MyChooseMenu.MenuItems.Add(delMenu);
+                this.tempForm.Menu = MyMenu;
+                delMenu.Click += new System.EventHandler(DelMenu_Click);
+            }
 
 
             this.ResfList = new MenuItem();
@@ -1923,6 +1934,8 @@ namespace BrateNia
                 MessageBox.Show("没有最近下载!");
                 return;
             }
+            //最近下载也用 FiveMenu，不显示删除菜单
+            DelMenuBol = false;
             title = "最近下载";
             pageHistory.notifyPageUpdate += new DelegateNotifyPageUpdate(showPage);
             browseHistory.pageHisotries.Add(pageHistory);
