@@ -1746,7 +1746,7 @@ namespace BrateNia
         #region GiveFriend_Click 推荐好友
         private void GiveFriend_Click(object sender, EventArgs e)
         {
-            Process.Start("tmail.exe", "-transport \"SMS\" -to \"\" -body \"推荐一款本人非常喜欢且超级实用的在线听书播放软件-话匣子，下载地址:http://wap.audiobook.example");
+            Process.Start("tmail.exe", "-transport \"SMS\" -to \"\" -body \"推荐一款本人非常喜欢且超级实用的在线听书播放软件-话匣子，下载地址:http://wap.audiobook.example\"");
         }
         private void telText_TextChanged(object sender, EventArgs e)
         {
