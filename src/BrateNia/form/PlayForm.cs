@@ -128,7 +128,7 @@ namespace BrateNia.form
                     if (award.Length == 3)
                     {
                         //取节目的时间
-                        tLong = (int.Parse(award[2]) * 3600) + (int.Parse(award[1]) * 60) + (int.Parse(award[0]));
+                        tLong = (int.Parse(award[0]) * 3600) + (int.Parse(award[1]) * 60) + (int.Parse(award[2]));
                     }
                     else if (award.Length == 2)
                     {
@@ -407,7 +407,7 @@ namespace BrateNia.form
                     if (award.Length == 3)
                     {
                         //取节目的时间
-                        tLong = (int.Parse(award[2]) * 3600) + (int.Parse(award[1]) * 60) + (int.Parse(award[0]));
+                        tLong = (int.Parse(award[0]) * 3600) + (int.Parse(award[1]) * 60) + (int.Parse(award[2]));
                     }
                     else if (award.Length == 2)
                     {
@@ -463,7 +463,7 @@ namespace BrateNia.form
                     if (award.Length == 3)
                     {
                         //取节目的时间
-                        tLong = (int.Parse(award[2]) * 3600) + (int.Parse(award[1]) * 60) + (int.Parse(award[0]));
+                        tLong = (int.Parse(award[0]) * 3600) + (int.Parse(award[1]) * 60) + (int.Parse(award[2]));
                     }
                     else if (award.Length == 2)
                     {
@@ -803,14 +803,14 @@ namespace BrateNia.form
             Close();
         }
         /// <summary>
-        /// The same index is removed from HxzForm.recentPlayList, so this list must keep the same
-        /// order as that one. A focused item is required.
+        /// The item's id is removed from HxzForm.recentPlayList too. A focused item is required.
         /// </summary>
         private void DeletMenu_Click(object sender, EventArgs e)
         {
             int currentChooseIndex = playList.FocusedItem.Index;
+            ItemInfo itemInfo = playList.FocusedItem.Tag as ItemInfo;
             playList.Items.RemoveAt(currentChooseIndex);
-            HxzForm.recentPlayList.RemoveItem(currentChooseIndex);
+            HxzForm.recentPlayList.RemoveItem(itemInfo.id);
         }
 
         /// <summary>
