@@ -1,5 +1,5 @@
 // Stand-in for the audiobook service's server, which can't be had: a small working replacement
-// written from the client's callers (see ../shared/protocol.md). It answers version, notice,
+// written from the client's callers (AsynchSocketManager, Packet, HxzForm.HandlePacket). It answers version, notice,
 // browse, commend, recent, search and introduce from catalogue.txt over TCP, and serves the
 // chapters' media over HTTP from media/. It prints each request it gets.
 // Options: --port N (TCP, 9180), --http N (HTTP, 9181), --version V (the version it answers).

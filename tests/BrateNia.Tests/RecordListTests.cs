@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using BrateNia.browse;
 using BrateNia.record;
@@ -20,7 +21,7 @@ namespace BrateNia.Tests
         private static int[] Ids(RecordList list)
         {
             PageHistory history = list.ToPageHistory();
-            System.Collections.Generic.List<int> ids = new System.Collections.Generic.List<int>();
+            List<int> ids = new List<int>();
             foreach (PageInfo page in history.pageInfos)
             {
                 foreach (ItemInfo item in page.items)
