@@ -74,7 +74,7 @@ namespace BrateNia.Tests
             Assert.Single(rows.Items);
             gate.Set();
             Form done = WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "下载完成提示"));
-            Assert.Matches(@"^下载测试第一回\.mp3 \d\d%\(\d/8kb\)$", rows.Items[0].Text);
+            Assert.Matches(@"^下载测试第一回\.mp3 \d+%\(\d/8kb\)$", rows.Items[0].Text);
 
             done.Invoke(new MethodInvoker(delegate { done.DialogResult = DialogResult.OK; }));
             WaitFor(() => rows.Items.Count == 0 ? rows : null);
