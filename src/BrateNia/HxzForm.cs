@@ -200,10 +200,11 @@ namespace BrateNia
             if (i > LoadProgress.Maximum)
             {
                 LoadProgress.Value = LoadProgress.Maximum;
-                if (LoadProgress.Value == LoadProgress.Maximum)
+                if (LoadProgress.Value == LoadProgress.Maximum && LoadTimer.Enabled)
                 {
                     mainPanal.Visible = true;
-                    LoadTimer.Tick += new EventHandler(mainPanal_GotFocus);
+                    LoadTimer.Enabled = false;
+                    mainPanal_GotFocus(sender, e);
                 }
             }
             else

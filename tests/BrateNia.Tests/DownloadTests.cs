@@ -14,6 +14,7 @@ using Xunit;
 
 namespace BrateNia.Tests
 {
+    [Collection("HxzForm")]
     public class DownloadTests
     {
         private static T WaitFor<T>(Func<T> found) where T : class
