@@ -42,7 +42,7 @@ namespace BrateNia.Tests
             HttpListener http = new HttpListener();
             http.Prefixes.Add("http://127.0.0.1:" + port + "/");
             http.Start();
-            ManualResetEvent gate = new ManualResetEvent(false);
+            AutoResetEvent gate = new AutoResetEvent(false);
             ThreadPool.QueueUserWorkItem(delegate
             {
                 HttpListenerResponse response = http.GetContext().Response;
@@ -50,7 +50,10 @@ namespace BrateNia.Tests
                 response.OutputStream.Write(content, 0, 2048);
                 response.OutputStream.Flush();
                 gate.WaitOne();
-                response.OutputStream.Write(content, 2048, content.Length - 2048);
+                response.OutputStream.Write(content, 2048, 1024);
+                response.OutputStream.Flush();
+                gate.WaitOne();
+                response.OutputStream.Write(content, 3072, content.Length - 3072);
                 response.Close();
             });
 
@@ -74,8 +77,10 @@ namespace BrateNia.Tests
             ListView rows = downLoadForm.Controls.OfType<ListView>().Single();
             Assert.Single(rows.Items);
             gate.Set();
-            Form done = WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "下载完成提示"));
+            WaitFor(() => rows.Items[0].Text.Contains("%(") ? rows : null);
             Assert.Matches(@"^下载测试第一回\.mp3 \d+%\(\d/8kb\)$", rows.Items[0].Text);
+            gate.Set();
+            Form done = WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "下载完成提示"));
 
             done.Invoke(new MethodInvoker(delegate { done.DialogResult = DialogResult.OK; }));
             WaitFor(() => rows.Items.Count == 0 ? rows : null);
