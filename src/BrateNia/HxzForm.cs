@@ -1733,6 +1733,8 @@ namespace BrateNia
         private void YesMenu_Click(object sender, EventArgs e)
         {
             Application.Exit();
+            //在模态窗口里 Application.Exit 只结束最里层的消息循环，主循环还在，所以结束进程
+            Environment.Exit(0);
         }
         private void NoMenu_Click(object sender, EventArgs e)
         {

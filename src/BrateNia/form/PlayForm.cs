@@ -709,6 +709,8 @@ namespace BrateNia.form
         private void YesMenu_Click(object sender, EventArgs e)
         {
             Application.Exit();
+            // Inside modal loops Application.Exit ends only the innermost one, so the process ends here.
+            Environment.Exit(0);
         }
 
         private void NoMenu_Click(object sender, EventArgs e)
