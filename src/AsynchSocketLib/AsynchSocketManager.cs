@@ -109,6 +109,7 @@ namespace AsynchSocketLib
 				}
 				catch
 				{
+					_Socket.Close();
 					if (OnConnect != null)
 					{
 						OnConnect(MyId, false);
@@ -134,12 +135,12 @@ namespace AsynchSocketLib
 		}
 
 		/// <summary>
-		/// Acts only while the socket reports connected, so OnDisconnect fires at most once per
-		/// connection.
+		/// Acts only while this connection is open, so OnDisconnect fires at most once per
+		/// connection, also after the peer has dropped it.
 		/// </summary>
 		public void Disconnect()
 		{
-			if (IsConnected)
+			if (_IsConnected)
 			{
 				_IsConnected = false;
 				if (_Socket != null)
@@ -162,7 +163,7 @@ namespace AsynchSocketLib
 
 			try
 			{
-				while (true)
+				while (_IsConnected)
 				{
 					if (_Socket != null)
 					{
@@ -201,8 +202,16 @@ namespace AsynchSocketLib
 							}
 							catch
 							{
+								// A closed peer, a socket error or a header that is not hex ends the
+								// connection, since the stream offset is lost.
+								Disconnect();
+								break;
 							}
 
+						}
+						else
+						{
+							Disconnect();
 						}
 					}
 				}
@@ -233,7 +242,7 @@ namespace AsynchSocketLib
         
         /// <summary>
         /// Blocks until exactly size bytes sit in buffer from offset 0, since one socket Receive
-        /// may return fewer bytes than asked.
+        /// may return fewer bytes than asked. Throws once the peer has closed the connection.
         /// </summary>
         public void Receive(int size)
         {
@@ -241,7 +250,13 @@ namespace AsynchSocketLib
             while (receivecount < size)
             {
 
-                receivecount += _Socket.Receive(buffer, receivecount, size - receivecount, SocketFlags.None);
+                int count = _Socket.Receive(buffer, receivecount, size - receivecount, SocketFlags.None);
+                // Receive returns 0 once the peer has closed the connection.
+                if (count == 0)
+                {
+                    throw new SocketException((int)SocketError.ConnectionReset);
+                }
+                receivecount += count;
                 Thread.Sleep(200);
             }
 
@@ -260,7 +275,15 @@ namespace AsynchSocketLib
 			// Outgoing messages are UTF-8 text ending in a newline, unlike the binary-framed
 			// replies.
 			byte[] byteData = System.Text.Encoding.UTF8.GetBytes(msg + "\n");
-			_Socket.Send(byteData, 0, byteData.Length, SocketFlags.None);
+			try
+			{
+				_Socket.Send(byteData, 0, byteData.Length, SocketFlags.None);
+			}
+			catch
+			{
+				// Not connected yet, or the connection is gone: a failed send ends the connection.
+				Disconnect();
+			}
 		}
 
 	}

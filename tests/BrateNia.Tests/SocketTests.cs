@@ -70,5 +70,35 @@ namespace BrateNia.Tests
             socketMgr.Disconnect();
             listener.Stop();
         }
+
+        [Fact]
+        public void ClosedOrGarbledStreamEndsTheConnectionAndAllowsAnother()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            AutoResetEvent disconnected = new AutoResetEvent(false);
+            AsynchSocketManager socketMgr = new AsynchSocketManager();
+            socketMgr.OnDisconnect += id => disconnected.Set();
+
+            // The server closes part way through a frame.
+            Assert.Equal(socketMgr.SessionID, socketMgr.Connect("127.0.0.1", port));
+            using (TcpClient server = listener.AcceptTcpClient())
+            {
+                server.GetStream().Write(Encoding.ASCII.GetBytes("000A0010abc"), 0, 11);
+            }
+            Assert.True(disconnected.WaitOne(5000));
+            // A send on the closed connection must not end the process.
+            socketMgr.SendMessage("<r m=\"notice\"></r>");
+
+            // A header that is not hex, on a connection the server keeps open.
+            Assert.Equal(socketMgr.SessionID, socketMgr.Connect("127.0.0.1", port));
+            using (TcpClient server = listener.AcceptTcpClient())
+            {
+                server.GetStream().Write(Encoding.ASCII.GetBytes("GGGG0000"), 0, 8);
+                Assert.True(disconnected.WaitOne(5000));
+            }
+            listener.Stop();
+        }
     }
 }
