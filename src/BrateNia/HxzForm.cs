@@ -971,15 +971,15 @@ namespace BrateNia
                 string filepath = Assembly.GetExecutingAssembly().Location;
                 string path = Path.GetDirectoryName(filepath);
 
-                if (!File.Exists(path + "HxzMp3"))
+                if (!Directory.Exists(path + @"\HxzMp3"))
                 {
 
 
-                    Directory.CreateDirectory(path + "HxzMp3");
+                    Directory.CreateDirectory(path + @"\HxzMp3");
 
                 }
 
-                fname = path + @"\" + Path.GetFileName(temp[0]) + ".mp3";
+                fname = path + @"\HxzMp3\" + Path.GetFileName(temp[0]) + ".mp3";
                 DownloadFileDelegate showDelegate = new DownloadFileDelegate(DownloadFile);
                 this.Invoke(showDelegate, new object[] { url, fname });
                 recentDownloadList.AddItem(itemInfo1);
@@ -996,14 +996,14 @@ namespace BrateNia
                 string filepath = Assembly.GetExecutingAssembly().Location;
                 string path = Path.GetDirectoryName(filepath);
 
-                if (!File.Exists(path + "HxzMp3"))
+                if (!Directory.Exists(path + @"\HxzMp3"))
                 {
 
 
-                    Directory.CreateDirectory(path + "HxzMp3");
+                    Directory.CreateDirectory(path + @"\HxzMp3");
 
                 }
-                fname = path + @"\" + Path.GetFileName(temp[0]) + ".mp3";
+                fname = path + @"\HxzMp3\" + Path.GetFileName(temp[0]) + ".mp3";
                 DownloadFileDelegate showDelegate = new DownloadFileDelegate(DownloadFile);
                 this.Invoke(showDelegate, new object[] { url, fname });
                 recentDownloadList.AddItem(itemInfo);

@@ -43,9 +43,18 @@ namespace filedownload
             fstream = File.Open(fname, System.IO.FileMode.Create);
             Uri uri = new Uri(url);
             HttpWebRequest req = (HttpWebRequest)WebRequest.Create(uri);
-            HttpWebResponse resp = (HttpWebResponse)( req).GetResponse();
-            // The percent math below assumes a positive length; HttpWebResponse reports -1 when
-            // the server omits the header.
+            HttpWebResponse resp;
+            try
+            {
+                resp = (HttpWebResponse)( req).GetResponse();
+            }
+            catch
+            {
+                fstream.Close();
+                throw;
+            }
+            // HttpWebResponse reports -1 when the server omits the header; the length is then
+            // known only once the body ends.
             contentLength = resp.ContentLength;
             httpStream = resp.GetResponseStream();
             downloadCallback = new AsyncCallback(AsyncReadCallback);
@@ -54,20 +63,33 @@ namespace filedownload
 
         /// <summary>
         /// Reads one chunk of up to 1024 bytes, then queues itself again until pos reaches
-        /// contentLength, so only one work item reads at a time and chunks are written in order.
+        /// contentLength or the body ends, so only one work item reads at a time and chunks are
+        /// written in order.
         /// </summary>
         void doread(object state)
         {
             int r = httpStream.Read(buf, 0, BUF_SIZE);
             {
                 pos += r;
+                if (contentLength < 0 && r == 0)
+                {
+                    contentLength = pos;
+                }
                 // The 100L widens to long before multiplying, so large files do not overflow: 600
-                // of 1200 bytes gives 50.
-                percent = (int)((pos * 100L) / contentLength);
-                 
-                fstream.Write(buf, 0, r);
-                fstream.Flush();
-                if (pos < contentLength)
+                // of 1200 bytes gives 50. While the length is unknown it stays 0.
+                percent = contentLength > 0 ? (int)((pos * 100L) / contentLength) : 0;
+                try
+                {
+                    fstream.Write(buf, 0, r);
+                    fstream.Flush();
+                }
+                catch (ObjectDisposedException)
+                {
+                    // Stop closed the file while this read waited.
+                    httpStream.Close();
+                    return;
+                }
+                if (r > 0 && (pos < contentLength || contentLength < 0))
                 {
                     ThreadPool.QueueUserWorkItem(new WaitCallback(doread));
                     
@@ -76,7 +98,9 @@ namespace filedownload
                 else
                 {
                     fstream.Close();
-                    if (MessageBox.Show("下载完成并保存在指定目录话匣子客户端安装目录下!", "下载完成提示") == DialogResult.OK)
+                    httpStream.Close();
+                    // A body that ends short of its length is not reported as finished.
+                    if (pos == contentLength && MessageBox.Show("下载完成并保存在指定目录话匣子客户端安装目录下!", "下载完成提示") == DialogResult.OK)
                     {
                         DownLoadForm a = new DownLoadForm(parentForm);           
                         a.Close();
@@ -126,10 +150,14 @@ namespace filedownload
             Stream responseStream = ar.AsyncState as Stream;
             int r= responseStream.EndRead(ar);
             pos += r;
-            percent = (int)((pos * 100L) / contentLength);
+            if (contentLength < 0 && r == 0)
+            {
+                contentLength = pos;
+            }
+            percent = contentLength > 0 ? (int)((pos * 100L) / contentLength) : 0;
             fstream.Write(buf, 0, r);
             fstream.Flush();
-            if (pos < contentLength)
+            if (r > 0 && (pos < contentLength || contentLength < 0))
             { 
                 responseStream.BeginRead(buf, 0, BUF_SIZE, downloadCallback,responseStream);
             }
@@ -166,8 +194,8 @@ namespace filedownload
         {
             get
             {
-                // Example: 2048 bytes of a 10000-byte file shows 20%(2/10kb).
-                return percent + "%("+ (pos/BUF_SIZE) +"/"+ (contentLength/1000)+"kb)";
+                // Example: 2048 bytes of a 10240-byte file shows 20%(2/10kb).
+                return percent + "%("+ (pos/BUF_SIZE) +"/"+ (contentLength/BUF_SIZE)+"kb)";
                
             }
         }

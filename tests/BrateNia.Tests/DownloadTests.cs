@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using BrateNia.browse;
 using BrateNia.form;
 using BrateNia.record;
+using filedownload;
 using Xunit;
 
 namespace BrateNia.Tests
@@ -30,18 +31,25 @@ namespace BrateNia.Tests
             return result;
         }
 
+        private static HttpListener Serve(out string url)
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
+            probe.Stop();
+            HttpListener http = new HttpListener();
+            http.Prefixes.Add(url);
+            http.Start();
+            return http;
+        }
+
         [Fact]
         public void DownloadMenuFetchesTheChapterIntoTheProgramsFolderWithProgress()
         {
             byte[] content = new byte[8192];
             new Random(1).NextBytes(content);
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            HttpListener http = new HttpListener();
-            http.Prefixes.Add("http://127.0.0.1:" + port + "/");
-            http.Start();
+            string url;
+            HttpListener http = Serve(out url);
             AutoResetEvent gate = new AutoResetEvent(false);
             ThreadPool.QueueUserWorkItem(delegate
             {
@@ -64,7 +72,7 @@ namespace BrateNia.Tests
             chapter.id = 77;
             chapter.name = "下载测试第一回 03:20";
             chapter.type = ItemInfo.TYPE_URL;
-            chapter.url = "http://127.0.0.1:" + port + "/media/chapter1.mp3";
+            chapter.url = url + "media/chapter1.mp3";
             ListView readList = new ListView();
             readList.Items.Add(new ListViewItem("下载测试第一回") { Tag = chapter });
             HxzForm form = new HxzForm();
@@ -85,7 +93,7 @@ namespace BrateNia.Tests
             done.Invoke(new MethodInvoker(delegate { done.DialogResult = DialogResult.OK; }));
             WaitFor(() => rows.Items.Count == 0 ? rows : null);
             string folder = Path.GetDirectoryName(typeof(HxzForm).Assembly.Location);
-            string file = Path.Combine(folder, "下载测试第一回.mp3");
+            string file = Path.Combine(folder, "HxzMp3", "下载测试第一回.mp3");
             Assert.Equal(content, File.ReadAllBytes(file));
             Assert.Equal(77, HxzForm.recentDownloadList.ToPageHistory().pageInfos[0].items[0].id);
 
@@ -94,6 +102,61 @@ namespace BrateNia.Tests
             downLoadForm.Close();
             form.Dispose();
             http.Stop();
+        }
+
+        [Fact]
+        public void BodyWithoutLengthIsSavedWholeAndAShortBodyIsNotReportedDone()
+        {
+            byte[] content = new byte[5000];
+            new Random(2).NextBytes(content);
+            string url;
+            HttpListener http = Serve(out url);
+            string file = Path.GetTempFileName();
+
+            // No Content-Length: the body is read until it ends.
+            ThreadPool.QueueUserWorkItem(delegate
+            {
+                HttpListenerResponse response = http.GetContext().Response;
+                response.SendChunked = true;
+                response.OutputStream.Write(content, 0, content.Length);
+                response.Close();
+            });
+            FileDownloader unsized = new FileDownloader(url, file);
+            unsized.Start();
+            Form done = WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "下载完成提示"));
+            done.Invoke(new MethodInvoker(delegate { done.DialogResult = DialogResult.OK; }));
+            Assert.Equal(100, unsized.DPercent);
+            Assert.Equal(content, File.ReadAllBytes(file));
+
+            // The connection closes after 3000 of 5000 bytes: progress stops there.
+            http.Stop();
+            TcpListener server = new TcpListener(IPAddress.Loopback, 0);
+            server.Start();
+            ThreadPool.QueueUserWorkItem(delegate
+            {
+                using (TcpClient client = server.AcceptTcpClient())
+                {
+                    NetworkStream stream = client.GetStream();
+                    new StreamReader(stream).ReadLine();
+                    byte[] head = System.Text.Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: 5000\r\n\r\n");
+                    stream.Write(head, 0, head.Length);
+                    stream.Write(content, 0, 3000);
+                }
+            });
+            int reports = 0;
+            FileDownloader cut = new FileDownloader("http://127.0.0.1:" + ((IPEndPoint)server.LocalEndpoint).Port + "/", file);
+            cut.DownloadProgress += delegate { Interlocked.Increment(ref reports); };
+            cut.Start();
+            WaitFor(() => reports > 0 && cut.Status.StartsWith("60%") ? cut : null);
+            Thread.Sleep(500);
+            int settled = reports;
+            Thread.Sleep(500);
+            Assert.Equal(settled, reports);
+            Assert.Equal(60, cut.DPercent);
+            Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f.Text == "下载完成提示");
+
+            File.Delete(file);
+            server.Stop();
         }
     }
 }
