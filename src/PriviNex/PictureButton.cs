@@ -88,7 +88,10 @@ namespace hxzn
             {
                 System.Drawing.SizeF stringSize = e.Graphics.MeasureString(this.Text, this.Font);
                 // Centres the text, e.g. a width of 100 and a text width of 40 put it at x 30.
-                e.Graphics.DrawString(this.Text, this.Font, new SolidBrush(this.ForeColor), (this.ClientSize.Width - stringSize.Width) / 2, (this.ClientSize.Height - stringSize.Height) / 2);
+                using (SolidBrush brush = new SolidBrush(this.ForeColor))
+                {
+                    e.Graphics.DrawString(this.Text, this.Font, brush, (this.ClientSize.Width - stringSize.Width) / 2, (this.ClientSize.Height - stringSize.Height) / 2);
+                }
             }
 
             base.OnPaint(e);
