@@ -51,6 +51,7 @@ namespace BrateNia.form
             InitializeComponent();
             this.maplay = maplay;
             this.playList.ItemActivate += new EventHandler(playList_ItemActivate);
+            this.statusTimer.Tick += new EventHandler(statusTimer_Tick);
             //应用的优化改进：通过参数传值传入父窗口（主页面）
             this.hxzForm = hxzForm_;
         }
@@ -85,7 +86,6 @@ namespace BrateNia.form
             {
                 //启动播放状态查询的时钟
                 statusTimer.Enabled = true;
-                statusTimer.Tick += new EventHandler(statusTimer_Tick);
                 return;
             }
             if (statusTimer.Enabled == true)
@@ -143,7 +143,6 @@ namespace BrateNia.form
                     this.PlayBar.Value = 0;
                     this.PTimeLabel.Text = GetAllTime(0);
                     this.statusTimer.Enabled = true;
-                    this.statusTimer.Tick += new EventHandler(statusTimer_Tick);
                     this.PlayBar.Maximum = tLong;
                     return;
                 }
@@ -190,10 +189,24 @@ namespace BrateNia.form
                 string[] aa = itemInfo.name.Split(' ');
                 string[] award = aa[1].Split(':');
                 string b = aa[0] + "(播放)";
-                // Only item 0's text is relabelled, whichever item has focus.
-                this.playList.Items[0].Text = b;
+                // The focused item is relabelled, and the times and bar are reset for it.
+                this.playList.FocusedItem.Text = b;
+                sTime = aa[1];
+                this.BeginInvoke(new UpdateTotalTime(upTime), new object[] { sTime });
+                if (award.Length == 3)
+                {
+                    tLong = (int.Parse(award[0]) * 3600) + (int.Parse(award[1]) * 60) + (int.Parse(award[2]));
+                }
+                else if (award.Length == 2)
+                {
+                    tLong = (int.Parse(award[0]) * 60) + (int.Parse(award[1]));
+                }
                 this.maplay.OpenUrl(url);
                 this.maplay.Play();
+                t = 0;
+                this.PlayBar.Value = 0;
+                this.PTimeLabel.Text = GetAllTime(0);
+                this.PlayBar.Maximum = tLong;
                 this.statusTimer.Enabled = true;
                 playTime.Enabled = true;
                 this.SpentTime.Enabled = true;
@@ -418,7 +431,6 @@ namespace BrateNia.form
                     Play(url);
 
                     statusTimer.Enabled = true;
-                    statusTimer.Tick += new EventHandler(statusTimer_Tick);
                     this.t = 0;
                     this.PlayBar.Value = 0;
                     this.PTimeLabel.Text = GetAllTime(0);
@@ -432,7 +444,7 @@ namespace BrateNia.form
                     ItemInfo itemInfo = this.playList.FocusedItem.Tag as ItemInfo;
                     this.playList.FocusedItem.BackColor = Color.Red;
                     //播放列表循环 找到颜色不为空的，设为默认颜色
-                    for (int k = 0; k <= this.playList.Items.Count; k++)
+                    for (int k = 0; k < this.playList.Items.Count; k++)
                     {
                         if (playList.Items[k].BackColor == Color.Red)
                         {
@@ -444,7 +456,7 @@ namespace BrateNia.form
                         {
                             if (playList.Items[this.playList.Items.Count - l++].BackColor == Color.Red)
                             {
-                                playList.Items[this.playList.Items.Count - l++].BackColor = Color.Black;
+                                playList.Items[this.playList.Items.Count - (l - 1)].BackColor = Color.Black;
                                 break;
                             }
                             else
@@ -474,7 +486,6 @@ namespace BrateNia.form
                     this.PlayBar.Value = 0;
                     this.PTimeLabel.Text = GetAllTime(0);
                     statusTimer.Enabled = true;
-                    statusTimer.Tick += new EventHandler(statusTimer_Tick);
                     this.PlayBar.Maximum = tLong;
                 }
 
@@ -484,10 +495,12 @@ namespace BrateNia.form
 
         #region 选项菜单
         /// <summary>
-        /// Needs a focused item. FocusedItem is used without a null check.
+        /// Does nothing when no item has focus.
         /// </summary>
         private void DelChooseMneu_Click(object sender, EventArgs e)
         {
+            if (playList.FocusedItem == null)
+                return;
             int currentChooseIndex = playList.FocusedItem.Index;
             playList.Items.RemoveAt(currentChooseIndex);
         }
@@ -582,7 +595,8 @@ namespace BrateNia.form
             SpentTime.Interval = 1000;
 
 
-            int a = PlayBar.Maximum / 1000;
+            // The bar counts seconds, so each tick moves it by the seconds of one interval.
+            int a = SpentTime.Interval / 1000;
             int aa = PlayBar.Value + a;
             //检查进度值，
             //如果超过了总时间则关闭本集并重新调用播放
@@ -592,6 +606,9 @@ namespace BrateNia.form
 
                 if (PlayBar.Value == PlayBar.Maximum)
                 {
+                    //本集结束，停止计时
+                    SpentTime.Enabled = false;
+                    playTime.Enabled = false;
                     maplay.Close();
                     playBut_Click(null, null);
                     return;
@@ -702,6 +719,7 @@ namespace BrateNia.form
             NoMenu.Click += new EventHandler(NoMenu_Click);
             // ShowDialog blocks until YesMenu_Click or NoMenu_Click ends the dialog.
             playTempForm.ShowDialog();
+            playTempForm.Dispose();
 
 
         }
@@ -805,10 +823,13 @@ namespace BrateNia.form
             Close();
         }
         /// <summary>
-        /// The item's id is removed from HxzForm.recentPlayList too. A focused item is required.
+        /// The item's id is removed from HxzForm.recentPlayList too. Does nothing when no item has
+        /// focus.
         /// </summary>
         private void DeletMenu_Click(object sender, EventArgs e)
         {
+            if (playList.FocusedItem == null)
+                return;
             int currentChooseIndex = playList.FocusedItem.Index;
             ItemInfo itemInfo = playList.FocusedItem.Tag as ItemInfo;
             playList.Items.RemoveAt(currentChooseIndex);
