@@ -44,20 +44,20 @@ namespace BrateNia.Tests
             list.AddItem(Item(2));
             list.AddItem(Item(3));
             list.AddItem(Item(1));
-            Assert.Equal(new[] { 1, 2, 3 }, Ids(list));
+            Assert.Equal(new[] { 1, 3, 2 }, Ids(list));
 
             list.AddItem(Item(4));
-            Assert.Equal(new[] { 4, 1, 2 }, Ids(list));
+            Assert.Equal(new[] { 4, 1, 3 }, Ids(list));
 
             RecordList reread = new RecordList(fname, 3);
-            Assert.Equal(new[] { 4, 1, 2 }, Ids(reread));
+            Assert.Equal(new[] { 4, 1, 3 }, Ids(reread));
             ItemInfo first = reread.ToPageHistory().pageInfos[0].items[0];
             Assert.Equal("章节4 03:20", first.name);
             Assert.Equal(ItemInfo.TYPE_URL, first.type);
             Assert.Equal(Item(4).url, first.url);
 
             reread.RemoveItem(1);
-            Assert.Equal(new[] { 4, 2 }, Ids(new RecordList(fname, 3)));
+            Assert.Equal(new[] { 4, 3 }, Ids(new RecordList(fname, 3)));
 
             reread.Clean();
             Assert.Null(new RecordList(fname, 3).ToPageHistory());

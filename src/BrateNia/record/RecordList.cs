@@ -37,15 +37,14 @@ namespace BrateNia.record
             for (int i = 0; i < list.Count; i++)
             {
                 ItemInfo it = list[i];
-                // An item already present is not added again but swapped with the first entry; the
-                // file is rewritten only if its position changed.
+                // An item already present is not added again but moved to the front; the file is
+                // rewritten only if its position changed.
                 if (it.id == item.id)
                 {
                     if ((object)list[0] != (object)it)
                     {
-                        ItemInfo curr = list[0];
-                        list[0] = it;
-                        list[i] = curr;
+                        list.RemoveAt(i);
+                        list.Insert(0, it);
                         Flush();
                     }
                     return;
