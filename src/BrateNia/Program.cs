@@ -12,10 +12,9 @@ namespace BrateNia
         [MTAThread]
         static void Main()
         {
-            // Application.Run blocks here until this form closes.
-            Application.Run(new HxzForm());
-            
+            // The connection is set up first, since Application.Run blocks here until this form closes.
             GPRSConnection.Setup("http://www.mobileportal.example");
+            Application.Run(new HxzForm());
         }
     }
 }

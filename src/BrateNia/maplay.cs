@@ -69,6 +69,7 @@ namespace BrateNia
                     if (player == null)
                     {
                         MessageBox.Show("maplay init Player is null!");
+                        return;
                     }
                     MAP_AfterInit(player);
 
