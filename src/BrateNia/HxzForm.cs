@@ -163,10 +163,8 @@ namespace BrateNia
                     string CheckAppMessage = string.Format("<r m=\"version\"><p v=\"{0}\"/><p v=\"{1}\"/></r>", "ppc5", "1.0.0.0");
                     socketMgr.SendMessage(CheckAppMessage);
                     LoadTimer.Enabled = true;
-                    LoadTimer.Tick += new EventHandler(LoadTimer_Tick);
 
                     PlaybackYime.Enabled = true;
-                    PlaybackYime.Tick += new EventHandler(PlaybackYime_Tick);
 
                     BeginInvoke(new DelegatePhone(this.IsPhoneCall));
                 }
@@ -221,6 +219,7 @@ namespace BrateNia
              mainPanal.Visible = true;
 
             PlaybackYime.Enabled = true;
+            mainPanal.Click -= new EventHandler(PlaybackYime_Tick);
             mainPanal.Click += new EventHandler(PlaybackYime_Tick);
         }
         #endregion
@@ -238,8 +237,11 @@ namespace BrateNia
 
                 Console.Write(todayMsg);
                 GdtLabel.Text = content;
-                SizeF ulabSize = this.CreateGraphics().MeasureString(GdtLabel.Text, GdtLabel.Font);
-                GdtLabel.Size = ulabSize.ToSize();
+                using (Graphics g = this.CreateGraphics())
+                {
+                    SizeF ulabSize = g.MeasureString(GdtLabel.Text, GdtLabel.Font);
+                    GdtLabel.Size = ulabSize.ToSize();
+                }
                 GdtLabel.Left = (GdtLabel.Left - 10) % this.Width;
         }
         #endregion
@@ -1541,12 +1543,16 @@ namespace BrateNia
 
         public void playBut_Click(object sender, EventArgs e)
         {   
+            if (playForm != null)
+            {
+                playForm.Close();
+            }
             playForm = new PlayForm(maplay ,this);
             PageHistory pageHistory = recentPlayList.ToPageHistory();
             if (pageHistory != null)
             {
-                browseHistory.pageHisotries.Add(pageHistory);
-                PageInfo pageInfo = browseHistory.getCurrent().getCurrentPage();
+                //最近播放列表只给播放窗口用，不放进浏览历史
+                PageInfo pageInfo = pageHistory.getCurrentPage();
                 for (int i = 0; i < pageInfo.items.Length; i++)
                 {
                     String name = pageInfo.items[i].name;
@@ -1729,6 +1735,7 @@ namespace BrateNia
             M1.Click += new EventHandler(this.YesMenu_Click);
             M2.Click += new EventHandler(this.NoMenu_Click);
             tempForm.ShowDialog();
+            tempForm.Dispose();
         }
         private void YesMenu_Click(object sender, EventArgs e)
         {
@@ -1784,7 +1791,7 @@ namespace BrateNia
         #region UpgradeMenu_Click 在线升级
         private void UpgradeMenu_Click(object sender, EventArgs e)
         {
-            if (version != "1.0.0.0")
+            if (version != null && version != "1.0.0.0")
             {
                 Process.Start("IExplore.exe", sjUrl);
                 Application.Exit();
@@ -2043,7 +2050,7 @@ namespace BrateNia
             if (e.KeyCode == Keys.Right)
             {
 
-                if (playBut.TabIndex == tab)
+                if (playBut.TabIndex == tab || ReaderAllBut.TabIndex == tab - 1)
                 {
                     ReaderAllBut.handleOut();
                     playBut.handleOver();
@@ -2102,7 +2109,7 @@ namespace BrateNia
                 {
                     BoutiqueBut.handleOut();
                     ReaderAllBut.handleOver();
-                    tab = 5;
+                    tab = ReaderAllBut.TabIndex + 1;
                 }
             }
             #endregion
@@ -2158,7 +2165,7 @@ namespace BrateNia
                     BoutiqueBut_Click(null, null);
                     return;
                 }
-                if (ReaderAllBut.TabIndex == 14)
+                if (ReaderAllBut.TabIndex == tab - 1)
                 {
                     ReaderAllBut_Click(null, null);
                     return;
@@ -2198,8 +2205,9 @@ namespace BrateNia
 
             if (args != null && args.NewValue != null)
             {
-                int a = (int)args.NewValue;
-                if (a != 0 && maplay != null)
+                //来电号码是字符串
+                string a = args.NewValue.ToString();
+                if (a.Length != 0 && maplay != null)
                 {
                     maplay.Pause();
                 }
