@@ -100,6 +100,8 @@ namespace BrateNia.Tests
             File.Delete(file);
             File.Delete(records);
             downLoadForm.Close();
+            // As in LoadTimerTests: the notice timer would outlive the disposed form.
+            ((System.Windows.Forms.Timer)typeof(HxzForm).GetField("PlaybackYime", flags).GetValue(form)).Enabled = false;
             form.Dispose();
             http.Stop();
         }
