@@ -1068,6 +1068,8 @@ namespace BrateNia
         //删除我的话匣子菜单
         private void DelMenu_Click(object sender, EventArgs e)
         {
+            if (ReadList.FocusedItem == null)
+                return;
             ItemInfo itemInfo = ReadList.FocusedItem.Tag as ItemInfo;
             favoriteList.RemoveItem(itemInfo.id);
             OpenMyHxz_Click(null, null);
