@@ -9,7 +9,7 @@ namespace BrateNia.Tests
     public class PlayerTests
     {
         [Fact]
-        public void ProgressBarMovesOneStepPerSecondOfAShortProgramme()
+        public void ProgressBarMovesOneStepPerSecondAndDeleteNeedsAnItem()
         {
             PlayForm form = new PlayForm(new Maplay(), null);
             form.PlayBar.Maximum = 511;
@@ -19,6 +19,10 @@ namespace BrateNia.Tests
             tick.Invoke(form, new object[] { form.SpentTime, EventArgs.Empty });
 
             Assert.Equal(2, form.PlayBar.Value);
+
+            // 删除所选 on a list with no item left does nothing.
+            typeof(PlayForm).GetMethod("DeletMenu_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+            Assert.Empty(form.playList.Items);
             form.Dispose();
         }
     }
