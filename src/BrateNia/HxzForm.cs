@@ -198,7 +198,7 @@ namespace BrateNia
             if (i > LoadProgress.Maximum)
             {
                 LoadProgress.Value = LoadProgress.Maximum;
-                if (LoadProgress.Value == LoadProgress.Maximum && LoadTimer.Enabled)
+                if (LoadProgress.Value == LoadProgress.Maximum)
                 {
                     mainPanal.Visible = true;
                     LoadTimer.Enabled = false;
