@@ -15,4 +15,4 @@ server=$!
 trap 'kill $server 2>/dev/null' EXIT
 sleep 1
 cd "$app"
-PATH="$root/stubs/programs:$PATH" MONO_IOMAP=all mono BrateNia.exe
+PATH="$root/stubs/programs:$PATH" MONO_IOMAP=all MONO_WINFORMS_XIM_STYLE=disabled mono BrateNia.exe
