@@ -4,7 +4,7 @@
 #include <stdio.h>
 #include <stdlib.h>
 
-/* MAP_STREAMING_STATUS in BelvodorForm.cs, in its order. */
+/* MAP_STREAMING_STATUS in SharedTypes.cs, in its order. */
 enum { MAP_STREAMING_DISABLED, MAP_STREAMING_DISCONNECTED, MAP_STREAMING_CONNECTING,
        MAP_STREAMING_BUFFERING, MAP_STREAMING_CONNECTED };
 
