@@ -86,12 +86,12 @@ namespace BrateNia
         private int id;
 
         private MenuItem downLoadMenu;
-        private MenuItem addHxaMenu;
+        private MenuItem addHxzMenu;
         private MenuItem xzMenu;
         private MenuItem channingMenu;
         private MenuItem reachMenu;
         private MenuItem navigationMenu;
-        private MenuItem ResfList;
+        private MenuItem RefreshList;
         private MenuItem MyRetMenu;
         private MenuItem MyChooseMenu;
         private MenuItem WDHZXMenu;
@@ -200,9 +200,9 @@ namespace BrateNia
                 LoadProgress.Value = LoadProgress.Maximum;
                 if (LoadProgress.Value == LoadProgress.Maximum)
                 {
-                    mainPanal.Visible = true;
+                    mainPanel.Visible = true;
                     LoadTimer.Enabled = false;
-                    mainPanal_GotFocus(sender, e);
+                    mainPanel_GotFocus(sender, e);
                 }
             }
             else
@@ -212,15 +212,15 @@ namespace BrateNia
         }
         #endregion
 
-        #region mainPanal_GotFocus
-        private void mainPanal_GotFocus(object sender, EventArgs e)
+        #region mainPanel_GotFocus
+        private void mainPanel_GotFocus(object sender, EventArgs e)
         {
 
-             mainPanal.Visible = true;
+             mainPanel.Visible = true;
 
             PlaybackYime.Enabled = true;
-            mainPanal.Click -= new EventHandler(PlaybackYime_Tick);
-            mainPanal.Click += new EventHandler(PlaybackYime_Tick);
+            mainPanel.Click -= new EventHandler(PlaybackYime_Tick);
+            mainPanel.Click += new EventHandler(PlaybackYime_Tick);
         }
         #endregion
 
@@ -368,7 +368,7 @@ namespace BrateNia
                 #region 增加菜单
 
                 //检查栈中有几个对象
-                List<PageHistory> PageHistoryList = browseHistory.pageHisotries;
+                List<PageHistory> PageHistoryList = browseHistory.pageHistories;
                 int m = PageHistoryList.Count;
                 if (m == 1)
                 {
@@ -467,7 +467,7 @@ namespace BrateNia
                     BrowseReq req = new BrowseReq(itemInfo1.id, itemInfo1.type);
                     pageHistory1.req = req;
 
-                    browseHistory.pageHisotries.Add(pageHistory1);
+                    browseHistory.pageHistories.Add(pageHistory1);
                     socketMgr.SendMessage(req.toRequestString());
                     return;
                 }
@@ -504,7 +504,7 @@ namespace BrateNia
                     BrowseReq req = new BrowseReq(itemInfo.id, itemInfo.type);
                     pageHistory1.req = req;
 
-                    browseHistory.pageHisotries.Add(pageHistory1);
+                    browseHistory.pageHistories.Add(pageHistory1);
                     socketMgr.SendMessage(req.toRequestString());
                     return;
                 }
@@ -563,11 +563,11 @@ namespace BrateNia
             this.tempForm.Menu = MyMenu;
             this.reachMenu.Click += new System.EventHandler(reachMenu_Click);
 
-            this.ResfList = new MenuItem();
-            this.ResfList.Text = "刷新列表";
-            this.MyChooseMenu.MenuItems.Add(ResfList);
+            this.RefreshList = new MenuItem();
+            this.RefreshList.Text = "刷新列表";
+            this.MyChooseMenu.MenuItems.Add(RefreshList);
             this.tempForm.Menu = MyMenu;
-            this.ResfList.Click += new System.EventHandler(ResfList_Click);
+            this.RefreshList.Click += new System.EventHandler(RefreshList_Click);
 
 
 
@@ -670,11 +670,11 @@ namespace BrateNia
 
 
 
-            this.ResfList = new MenuItem();
-            this.ResfList.Text = "刷新列表";
-            this.MyChooseMenu.MenuItems.Add(ResfList);
+            this.RefreshList = new MenuItem();
+            this.RefreshList.Text = "刷新列表";
+            this.MyChooseMenu.MenuItems.Add(RefreshList);
             this.tempForm.Menu = MyMenu;
-            this.ResfList.Click += new System.EventHandler(ResfList_Click);
+            this.RefreshList.Click += new System.EventHandler(RefreshList_Click);
 
             this.reachMenu = new MenuItem();
             this.reachMenu.Text = "搜索";
@@ -810,14 +810,14 @@ namespace BrateNia
             this.channingMenu.Click += new System.EventHandler(this.channingMenu_Click);
 
 
-            this.addHxaMenu = new MenuItem();
-            this.addHxaMenu.Text = "添加到我的话匣子";
-            this.MyChooseMenu.MenuItems.Add(this.addHxaMenu);
+            this.addHxzMenu = new MenuItem();
+            this.addHxzMenu.Text = "添加到我的话匣子";
+            this.MyChooseMenu.MenuItems.Add(this.addHxzMenu);
             this.tempForm.Menu = this.MyMenu;
-            addHxaMenu.Click += new System.EventHandler(this.addHxaMenu_Click);
+            addHxzMenu.Click += new System.EventHandler(this.addHxzMenu_Click);
 
             //我的话匣子列表：删除所选
-            if (DelMenuBol && browseHistory.pageHisotries.Count == 1)
+            if (DelMenuBol && browseHistory.pageHistories.Count == 1)
             {
                 MenuItem delMenu = new MenuItem();
                 delMenu.Text = "删除所选";
@@ -827,11 +827,11 @@ namespace BrateNia
             }
 
 
-            this.ResfList = new MenuItem();
-            this.ResfList.Text = "刷新列表";
-            this.MyChooseMenu.MenuItems.Add(ResfList);
+            this.RefreshList = new MenuItem();
+            this.RefreshList.Text = "刷新列表";
+            this.MyChooseMenu.MenuItems.Add(RefreshList);
             this.tempForm.Menu = MyMenu;
-            this.ResfList.Click += new System.EventHandler(ResfList_Click);
+            this.RefreshList.Click += new System.EventHandler(RefreshList_Click);
 
             this.reachMenu = new MenuItem();
             this.reachMenu.Text = "搜索";
@@ -927,7 +927,7 @@ namespace BrateNia
             }
             this.playBut_Click(null, null);
         }
-        private void ResfList_Click(object sender, EventArgs e)
+        private void RefreshList_Click(object sender, EventArgs e)
         {
             if (title == "今日推荐")
             {
@@ -951,7 +951,7 @@ namespace BrateNia
                 BoutiqueBut_Click(null, null);
             }
         }
-        private void EcitAppMenu_Click(object sender, EventArgs e)
+        private void ExitAppMenu_Click(object sender, EventArgs e)
         {
             Application.Exit();
         }
@@ -1078,10 +1078,10 @@ namespace BrateNia
         private void MyRetMenu_Click(object sender, EventArgs e)
         {
 
-            if (browseHistory.pageHisotries.Count == 1)
+            if (browseHistory.pageHistories.Count == 1)
             {
                 browseHistory.goBack();
-                mainPanal.Visible = true;
+                mainPanel.Visible = true;
                 return;
             }
             else
@@ -1102,9 +1102,9 @@ namespace BrateNia
             {
                 playForm.Close();
             }
-            mainPanal.Visible = true;
+            mainPanel.Visible = true;
         }
-        public void addHxaMenu_Click(object sender, EventArgs e)
+        public void addHxzMenu_Click(object sender, EventArgs e)
         {
 
             LVItem = new ListViewItem();
@@ -1173,7 +1173,7 @@ namespace BrateNia
             req.count = 7;
             req.words = KeyText.Text;
             pageHistory.req = req;
-            browseHistory.pageHisotries.Add(pageHistory);
+            browseHistory.pageHistories.Add(pageHistory);
             socketMgr.SendMessage(req.toRequestString());
         }
         private void SsRetMenu_Click(object sender, EventArgs e)
@@ -1200,7 +1200,7 @@ namespace BrateNia
                     pageHistory1.notifyPageUpdate += new DelegateNotifyPageUpdate(showPage);
                     BrowseReq req = new BrowseReq(itemInfo1.id, itemInfo1.type);
                     pageHistory1.req = req;
-                    browseHistory.pageHisotries.Add(pageHistory1);
+                    browseHistory.pageHistories.Add(pageHistory1);
                     socketMgr.SendMessage(req.toRequestString());
                     return;
                 }
@@ -1246,7 +1246,7 @@ namespace BrateNia
                         pageHistory1.notifyPageUpdate += new DelegateNotifyPageUpdate(showPage);
                         BrowseReq req = new BrowseReq(itemInfo.id, itemInfo.type);
                         pageHistory1.req = req;
-                        browseHistory.pageHisotries.Add(pageHistory1);
+                        browseHistory.pageHistories.Add(pageHistory1);
                         socketMgr.SendMessage(req.toRequestString());
                     }
                     return;
@@ -1306,7 +1306,7 @@ namespace BrateNia
                         pageHistory1.notifyPageUpdate += new DelegateNotifyPageUpdate(showPage);
                         BrowseReq req = new BrowseReq(itemInfo1.id, itemInfo1.type);
                         pageHistory1.req = req;
-                        browseHistory.pageHisotries.Add(pageHistory1);
+                        browseHistory.pageHistories.Add(pageHistory1);
                         socketMgr.SendMessage(req.toRequestString());
                     }
                     else
@@ -1344,7 +1344,7 @@ namespace BrateNia
                         pageHistory1.notifyPageUpdate += new DelegateNotifyPageUpdate(showPage);
                         BrowseReq req = new BrowseReq(itemInfo.id, itemInfo.type);
                         pageHistory1.req = req;
-                        browseHistory.pageHisotries.Add(pageHistory1);
+                        browseHistory.pageHistories.Add(pageHistory1);
                         socketMgr.SendMessage(req.toRequestString());
                     }
                     else
@@ -1582,9 +1582,9 @@ namespace BrateNia
             pageHistory.notifySendReq += new DelegateNotifySendReq(SendReq);
             pageHistory.notifyPageUpdate += new DelegateNotifyPageUpdate(showPage);
             title = "今日推荐";
-            CommemdReq req = new CommemdReq("hot");
+            CommendReq req = new CommendReq("hot");
             pageHistory.req = req;
-            browseHistory.pageHisotries.Add(pageHistory);
+            browseHistory.pageHistories.Add(pageHistory);
             socketMgr.SendMessage(req.toRequestString());
         }
         #endregion
@@ -1598,7 +1598,7 @@ namespace BrateNia
             title = "最新上架";
             RecentReq req = new RecentReq();
             pageHistory.req = req;
-            browseHistory.pageHisotries.Add(pageHistory);
+            browseHistory.pageHistories.Add(pageHistory);
             socketMgr.SendMessage(req.toRequestString());
 
         }
@@ -1616,7 +1616,7 @@ namespace BrateNia
             DelMenuBol = true;
             pageHistory.notifyPageUpdate += new DelegateNotifyPageUpdate(showPage);
             title = "我的话匣子";
-            browseHistory.pageHisotries.Add(pageHistory);
+            browseHistory.pageHistories.Add(pageHistory);
             showPage(pageHistory);
         }
         #endregion
@@ -1628,9 +1628,9 @@ namespace BrateNia
             pageHistory.notifySendReq += new DelegateNotifySendReq(SendReq);
             pageHistory.notifyPageUpdate += new DelegateNotifyPageUpdate(showPage);
             title = "排行榜";
-            CommemdReq req = new CommemdReq("rank");
+            CommendReq req = new CommendReq("rank");
             pageHistory.req = req;
-            browseHistory.pageHisotries.Add(pageHistory);
+            browseHistory.pageHistories.Add(pageHistory);
             socketMgr.SendMessage(req.toRequestString());
         }
         #endregion
@@ -1642,9 +1642,9 @@ namespace BrateNia
             pageHistory.notifySendReq += new DelegateNotifySendReq(SendReq);
             pageHistory.notifyPageUpdate += new DelegateNotifyPageUpdate(showPage);
             title = "精品读物";
-            CommemdReq req = new CommemdReq("good");
+            CommendReq req = new CommendReq("good");
             pageHistory.req = req;
-            browseHistory.pageHisotries.Add(pageHistory); 
+            browseHistory.pageHistories.Add(pageHistory); 
             socketMgr.SendMessage(req.toRequestString());
         }
         #endregion
@@ -1658,7 +1658,7 @@ namespace BrateNia
             title = "读物大全";
             BrowseReq req = new BrowseReq(1, 1);
             pageHistory.req = req;
-            browseHistory.pageHisotries.Add(pageHistory);
+            browseHistory.pageHistories.Add(pageHistory);
             socketMgr.SendMessage(req.toRequestString());
         }
         private void doSearch(String words)
@@ -1673,7 +1673,7 @@ namespace BrateNia
             req.count = 7;
             req.words = words;
             pageHistory.req = req;
-            browseHistory.pageHisotries.Add(pageHistory);
+            browseHistory.pageHistories.Add(pageHistory);
             socketMgr.SendMessage(req.toRequestString());
         }
         #endregion
@@ -1693,7 +1693,7 @@ namespace BrateNia
             title = "最新上架";
             RecentReq req = new RecentReq();
             pageHistory.req = req;
-            browseHistory.pageHisotries.Add(pageHistory);
+            browseHistory.pageHistories.Add(pageHistory);
 
             socketMgr.SendMessage(req.toRequestString());
         }
@@ -1950,7 +1950,7 @@ namespace BrateNia
             DelMenuBol = false;
             title = "最近下载";
             pageHistory.notifyPageUpdate += new DelegateNotifyPageUpdate(showPage);
-            browseHistory.pageHisotries.Add(pageHistory);
+            browseHistory.pageHistories.Add(pageHistory);
             showPage(pageHistory);
         }
         public void GetToday(String today)
@@ -1992,7 +1992,7 @@ namespace BrateNia
                 {
                     this.tempForm.Close();
                 }
-                mainPanal.Visible = true;
+                mainPanel.Visible = true;
             }
             else if (today == "RetHxz")
             {
@@ -2013,7 +2013,7 @@ namespace BrateNia
             title = "媒体合作";
             BrowseReq req = new BrowseReq(119, 1);
             pageHistory.req = req;
-            browseHistory.pageHisotries.Add(pageHistory);
+            browseHistory.pageHistories.Add(pageHistory);
             socketMgr.SendMessage(req.toRequestString());
         }
         #endregion
@@ -2024,12 +2024,12 @@ namespace BrateNia
             {
 
 
-                for (int i = 0; i < this.mainPanal.Controls.Count; i++)
+                for (int i = 0; i < this.mainPanel.Controls.Count; i++)
                 {
 
-                    if (mainPanal.Controls[i].Focus())
+                    if (mainPanel.Controls[i].Focus())
                     {
-                        base.SelectNextControl(this.mainPanal.Controls[i], true, true, true, true);
+                        base.SelectNextControl(this.mainPanel.Controls[i], true, true, true, true);
 
                         e.Handled = true;
                         if (playBut.TabIndex == i)
@@ -2254,7 +2254,7 @@ namespace BrateNia
             this.DownOldMenu = new System.Windows.Forms.MenuItem();
             this.LoadTimer = new System.Windows.Forms.Timer();
             this.LoadProgress = new System.Windows.Forms.ProgressBar();
-            this.mainPanal = new System.Windows.Forms.Panel();
+            this.mainPanel = new System.Windows.Forms.Panel();
             this.MyDownBut = new hxzn.PictureButton();
             this.label6 = new System.Windows.Forms.Label();
             this.label5 = new System.Windows.Forms.Label();
@@ -2274,7 +2274,7 @@ namespace BrateNia
             this.GdtLabel = new System.Windows.Forms.Label();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
             this.PlaybackYime = new System.Windows.Forms.Timer();
-            this.mainPanal.SuspendLayout();
+            this.mainPanel.SuspendLayout();
             this.SuspendLayout();
             // 
             // mainMenu1
@@ -2353,32 +2353,32 @@ namespace BrateNia
             this.LoadProgress.Size = new System.Drawing.Size(207, 17);
             this.LoadProgress.Value = 10;
             // 
-            // mainPanal
+            // mainPanel
             // 
-            this.mainPanal.BackColor = System.Drawing.Color.Black;
-            this.mainPanal.Controls.Add(this.MyDownBut);
-            this.mainPanal.Controls.Add(this.label6);
-            this.mainPanal.Controls.Add(this.label5);
-            this.mainPanal.Controls.Add(this.label4);
-            this.mainPanal.Controls.Add(this.label3);
-            this.mainPanal.Controls.Add(this.label2);
-            this.mainPanal.Controls.Add(this.label1);
-            this.mainPanal.Controls.Add(this.ReaderAllBut);
-            this.mainPanal.Controls.Add(this.BoutiqueBut);
-            this.mainPanal.Controls.Add(this.BillboardBut);
-            this.mainPanal.Controls.Add(this.MediaBut);
-            this.mainPanal.Controls.Add(this.NewsBut);
-            this.mainPanal.Controls.Add(this.TodayRecBut);
-            this.mainPanal.Controls.Add(this.SelectButton);
-            this.mainPanal.Controls.Add(this.OpenMyHxz);
-            this.mainPanal.Controls.Add(this.playBut);
-            this.mainPanal.Controls.Add(this.GdtLabel);
-            this.mainPanal.Controls.Add(this.pictureBox1);
-            this.mainPanal.Location = new System.Drawing.Point(0, 0);
-            this.mainPanal.Name = "mainPanal";
-            this.mainPanal.Size = new System.Drawing.Size(240, 268);
-            this.mainPanal.Visible = false;
-            this.mainPanal.GotFocus += new System.EventHandler(this.mainPanal_GotFocus);
+            this.mainPanel.BackColor = System.Drawing.Color.Black;
+            this.mainPanel.Controls.Add(this.MyDownBut);
+            this.mainPanel.Controls.Add(this.label6);
+            this.mainPanel.Controls.Add(this.label5);
+            this.mainPanel.Controls.Add(this.label4);
+            this.mainPanel.Controls.Add(this.label3);
+            this.mainPanel.Controls.Add(this.label2);
+            this.mainPanel.Controls.Add(this.label1);
+            this.mainPanel.Controls.Add(this.ReaderAllBut);
+            this.mainPanel.Controls.Add(this.BoutiqueBut);
+            this.mainPanel.Controls.Add(this.BillboardBut);
+            this.mainPanel.Controls.Add(this.MediaBut);
+            this.mainPanel.Controls.Add(this.NewsBut);
+            this.mainPanel.Controls.Add(this.TodayRecBut);
+            this.mainPanel.Controls.Add(this.SelectButton);
+            this.mainPanel.Controls.Add(this.OpenMyHxz);
+            this.mainPanel.Controls.Add(this.playBut);
+            this.mainPanel.Controls.Add(this.GdtLabel);
+            this.mainPanel.Controls.Add(this.pictureBox1);
+            this.mainPanel.Location = new System.Drawing.Point(0, 0);
+            this.mainPanel.Name = "mainPanel";
+            this.mainPanel.Size = new System.Drawing.Size(240, 268);
+            this.mainPanel.Visible = false;
+            this.mainPanel.GotFocus += new System.EventHandler(this.mainPanel_GotFocus);
             // 
             // MyDownBut
             // 
@@ -2570,7 +2570,7 @@ namespace BrateNia
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
             this.AutoScroll = true;
             this.ClientSize = new System.Drawing.Size(240, 268);
-            this.Controls.Add(this.mainPanal);
+            this.Controls.Add(this.mainPanel);
             this.Controls.Add(this.LoadProgress);
             this.KeyPreview = true;
             this.Menu = this.mainMenu1;
@@ -2581,7 +2581,7 @@ namespace BrateNia
             this.Paint += new System.Windows.Forms.PaintEventHandler(this.HxzForm_Paint);
             this.Closing += new System.ComponentModel.CancelEventHandler(this.HxzForm_Closing);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.HxzForm_KeyDown);
-            this.mainPanal.ResumeLayout(false);
+            this.mainPanel.ResumeLayout(false);
             this.ResumeLayout(false);
 
         }
@@ -2619,7 +2619,7 @@ namespace BrateNia
         private System.Windows.Forms.MenuItem ExitMenu2;
         private System.Windows.Forms.MenuItem DownNowMenu;
         private System.Windows.Forms.MenuItem DownOldMenu;
-        public System.Windows.Forms.Panel mainPanal;
+        public System.Windows.Forms.Panel mainPanel;
         private hxzn.PictureButton MyDownBut;
     }
 }

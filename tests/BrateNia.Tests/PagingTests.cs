@@ -66,8 +66,8 @@ namespace BrateNia.Tests
             List<PageHistory> shown = new List<PageHistory>();
             browse.notifyPageUpdate += delegate(PageHistory page) { shown.Add(page); };
             PageHistory first = new PageHistory();
-            browse.pageHisotries.Add(first);
-            browse.pageHisotries.Add(new PageHistory());
+            browse.pageHistories.Add(first);
+            browse.pageHistories.Add(new PageHistory());
 
             browse.goBack();
             Assert.Same(first, shown[0]);

@@ -21,7 +21,7 @@ namespace BrateNia.Tests
             Assert.Equal(2, form.PlayBar.Value);
 
             // 删除所选 on a list with no item left does nothing.
-            typeof(PlayForm).GetMethod("DeletMenu_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+            typeof(PlayForm).GetMethod("DeleteMenu_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
             Assert.Empty(form.playList.Items);
             form.Dispose();
         }

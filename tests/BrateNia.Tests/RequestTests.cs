@@ -12,7 +12,7 @@ namespace BrateNia.Tests
             browse.startIdx = 7;
             Assert.Equal("<r m=\"browse\"><p v=\"119\"/><p v=\"7\"/><p v=\"7\"/><p v=\"0\"/><p v=\"1\"/></r>", browse.toRequestString());
 
-            CommemdReq commend = new CommemdReq(CommemdReq.TYPE_RANK);
+            CommendReq commend = new CommendReq(CommendReq.TYPE_RANK);
             commend.startIdx = 14;
             commend.count = 3;
             Assert.Equal("<r m=\"commend\"><p v=\"rank\"/><p v=\"14\"/><p v=\"7\"/><p v=\"0\"/></r>", commend.toRequestString());

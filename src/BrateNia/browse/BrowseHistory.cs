@@ -8,15 +8,15 @@ namespace BrateNia.browse
     public class BrowseHistory
     {
         public DelegateNotifyPageUpdate notifyPageUpdate;
-        public List<PageHistory> pageHisotries = new List<PageHistory>();
+        public List<PageHistory> pageHistories = new List<PageHistory>();
 
         public PageHistory getCurrent()
         {
-            if (pageHisotries.Count == 0)
+            if (pageHistories.Count == 0)
             {
                 return null;
             }
-            return pageHisotries[pageHisotries.Count - 1];
+            return pageHistories[pageHistories.Count - 1];
         }
 
         /// <summary>
@@ -26,15 +26,15 @@ namespace BrateNia.browse
         public void goBack()
         {
             PageHistory pageHistory = null;
-            if (pageHisotries.Count == 1)
+            if (pageHistories.Count == 1)
             {
-                pageHisotries.RemoveAt(pageHisotries.Count - 1);
+                pageHistories.RemoveAt(pageHistories.Count - 1);
                 pageHistory = getCurrent();
             }
 
-            if (pageHisotries.Count > 0)
+            if (pageHistories.Count > 0)
             {
-                pageHisotries.RemoveAt(pageHisotries.Count - 1);
+                pageHistories.RemoveAt(pageHistories.Count - 1);
                 pageHistory = getCurrent();
             }
             if (notifyPageUpdate != null)
@@ -45,7 +45,7 @@ namespace BrateNia.browse
 
         public void clear()
         {
-            pageHisotries.Clear();
+            pageHistories.Clear();
         }
     }
 }

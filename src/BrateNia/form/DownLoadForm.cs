@@ -26,7 +26,7 @@ namespace BrateNia.form
         private String url;
         private String fname;
         private int percent;
-        FileDownloader fileDowm;
+        FileDownloader fileDown;
         FileDownloadList fileDownloadList;
         private HxzForm parentForm;
         IAsyncResult ar;
@@ -147,10 +147,10 @@ namespace BrateNia.form
 
         }
 
-        private void CancelDowmMenu_Click(object sender, System.EventArgs e)
+        private void CancelDownMenu_Click(object sender, System.EventArgs e)
         {
-            fileDowm = new FileDownloader(url, fname);
-            fileDowm.Stop();
+            fileDown = new FileDownloader(url, fname);
+            fileDown.Stop();
         }
 
         private void DownLoadForm_Load(object sender, System.EventArgs e)
@@ -176,10 +176,10 @@ namespace BrateNia.form
         private void DownRetMenu_Click(object sender, EventArgs e)
         {
             this.Hide();
-            parentForm.mainPanal.Visible = true;
+            parentForm.mainPanel.Visible = true;
         }
 
-        private void CancelDowm_Click(object sender, EventArgs e)
+        private void CancelDown_Click(object sender, EventArgs e)
         {
 
         }

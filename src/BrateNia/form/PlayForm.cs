@@ -394,7 +394,7 @@ namespace BrateNia.form
         private void retPlay_Click(object sender, EventArgs e)
         {
             this.Hide();
-            this.hxzForm.mainPanal.Visible = true;
+            this.hxzForm.mainPanel.Visible = true;
         }
         #region 确认播放
         /// <summary>
@@ -497,7 +497,7 @@ namespace BrateNia.form
         /// <summary>
         /// Does nothing when no item has focus.
         /// </summary>
-        private void DelChooseMneu_Click(object sender, EventArgs e)
+        private void DelChooseMenu_Click(object sender, EventArgs e)
         {
             if (playList.FocusedItem == null)
                 return;
@@ -508,7 +508,7 @@ namespace BrateNia.form
         /// <summary>
         /// With no focused item, item 0 is added to the favourites. At least one item must exist.
         /// </summary>
-        private void AddNyHxz_Click(object sender, EventArgs e)
+        private void AddMyHxz_Click(object sender, EventArgs e)
         {
             //如果没有指定高亮则添加第一个播放项
             if (this.playList.FocusedItem == null)
@@ -627,7 +627,7 @@ namespace BrateNia.form
         /// Stops all timers and the player before handing over to the parent's "my list" view. This
         /// form stays open.
         /// </summary>
-        private void NyHxzMenu_Click(object sender, EventArgs e)
+        private void MyHxzMenu_Click(object sender, EventArgs e)
         {
             this.SpentTime.Enabled = false;
             playTime.Enabled = false;
@@ -704,16 +704,16 @@ namespace BrateNia.form
             playTempForm.Menu = playMenu;
 
 
-            Label ChooeseMenu = new Label();
-            ChooeseMenu.Location = new System.Drawing.Point(0, 100);
-            ChooeseMenu.TextAlign = ContentAlignment.TopCenter;
-            ChooeseMenu.BackColor = Color.Black;
-            ChooeseMenu.ForeColor = Color.White;
-            ChooeseMenu.Size = new System.Drawing.Size(240, 81);
-            ChooeseMenu.Text = "\r\n\r\n是否确认退出？";
+            Label ChooseLabel = new Label();
+            ChooseLabel.Location = new System.Drawing.Point(0, 100);
+            ChooseLabel.TextAlign = ContentAlignment.TopCenter;
+            ChooseLabel.BackColor = Color.Black;
+            ChooseLabel.ForeColor = Color.White;
+            ChooseLabel.Size = new System.Drawing.Size(240, 81);
+            ChooseLabel.Text = "\r\n\r\n是否确认退出？";
             playTempForm.FormBorderStyle =FormBorderStyle.FixedDialog;
 
-            playTempForm.Controls.Add(ChooeseMenu);
+            playTempForm.Controls.Add(ChooseLabel);
 
             YesMenu.Click += new EventHandler(YesMenu_Click);
             NoMenu.Click += new EventHandler(NoMenu_Click);
@@ -826,7 +826,7 @@ namespace BrateNia.form
         /// The item's id is removed from HxzForm.recentPlayList too. Does nothing when no item has
         /// focus.
         /// </summary>
-        private void DeletMenu_Click(object sender, EventArgs e)
+        private void DeleteMenu_Click(object sender, EventArgs e)
         {
             if (playList.FocusedItem == null)
                 return;
@@ -889,7 +889,7 @@ namespace BrateNia.form
         private System.Windows.Forms.MenuItem PlayRet;
         private System.Windows.Forms.MenuItem menuItem2;
         public System.Windows.Forms.ListView playList;
-        private System.Windows.Forms.MenuItem AddNyHxz;
+        private System.Windows.Forms.MenuItem AddMyHxz;
         private System.Windows.Forms.MenuItem DaoHMenu;
         private System.Windows.Forms.MenuItem RetIndex;
         private System.Windows.Forms.Label label1;
@@ -897,7 +897,7 @@ namespace BrateNia.form
         public System.Windows.Forms.Label PTimeLabel;
         public System.Windows.Forms.Timer SpentTime;
         private System.Windows.Forms.MenuItem menuItem1;
-        private System.Windows.Forms.MenuItem NyHxzMenu;
+        private System.Windows.Forms.MenuItem MyHxzMenu;
         private System.Windows.Forms.MenuItem OldDownMenu;
         private System.Windows.Forms.MenuItem OldPlayMenu;
         private System.Windows.Forms.MenuItem menuItem3;
@@ -910,7 +910,7 @@ namespace BrateNia.form
         private System.Windows.Forms.MenuItem PhbMenu;
         private System.Windows.Forms.MenuItem JpdwMenu;
         private System.Windows.Forms.MenuItem ReadAllMenu;
-        private System.Windows.Forms.MenuItem DeletMenu;
+        private System.Windows.Forms.MenuItem DeleteMenu;
         private System.Windows.Forms.MenuItem JrtjMenu;
         private System.Windows.Forms.MenuItem RetHxz;
         public System.Windows.Forms.TrackBar PlayBar;
@@ -933,7 +933,7 @@ namespace BrateNia.form
             this.mainMenu1 = new System.Windows.Forms.MainMenu();
             this.PlayRet = new System.Windows.Forms.MenuItem();
             this.menuItem2 = new System.Windows.Forms.MenuItem();
-            this.AddNyHxz = new System.Windows.Forms.MenuItem();
+            this.AddMyHxz = new System.Windows.Forms.MenuItem();
             this.DaoHMenu = new System.Windows.Forms.MenuItem();
             this.RetIndex = new System.Windows.Forms.MenuItem();
             this.JrtjMenu = new System.Windows.Forms.MenuItem();
@@ -944,7 +944,7 @@ namespace BrateNia.form
             this.ReadAllMenu = new System.Windows.Forms.MenuItem();
             this.RetHxz = new System.Windows.Forms.MenuItem();
             this.menuItem1 = new System.Windows.Forms.MenuItem();
-            this.NyHxzMenu = new System.Windows.Forms.MenuItem();
+            this.MyHxzMenu = new System.Windows.Forms.MenuItem();
             this.OldDownMenu = new System.Windows.Forms.MenuItem();
             this.OldPlayMenu = new System.Windows.Forms.MenuItem();
             this.menuItem3 = new System.Windows.Forms.MenuItem();
@@ -952,7 +952,7 @@ namespace BrateNia.form
             this.StopMenu = new System.Windows.Forms.MenuItem();
             this.PauseMenu = new System.Windows.Forms.MenuItem();
             this.ExitPlay = new System.Windows.Forms.MenuItem();
-            this.DeletMenu = new System.Windows.Forms.MenuItem();
+            this.DeleteMenu = new System.Windows.Forms.MenuItem();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
             this.playList = new System.Windows.Forms.ListView();
             this.columnHeader1 = new System.Windows.Forms.ColumnHeader();
@@ -978,18 +978,18 @@ namespace BrateNia.form
             // 
             // menuItem2
             // 
-            this.menuItem2.MenuItems.Add(this.AddNyHxz);
+            this.menuItem2.MenuItems.Add(this.AddMyHxz);
             this.menuItem2.MenuItems.Add(this.DaoHMenu);
             this.menuItem2.MenuItems.Add(this.menuItem1);
             this.menuItem2.MenuItems.Add(this.menuItem3);
             this.menuItem2.MenuItems.Add(this.ExitPlay);
-            this.menuItem2.MenuItems.Add(this.DeletMenu);
+            this.menuItem2.MenuItems.Add(this.DeleteMenu);
             this.menuItem2.Text = "选项";
             // 
-            // AddNyHxz
+            // AddMyHxz
             // 
-            this.AddNyHxz.Text = "添加到我的话匣子";
-            this.AddNyHxz.Click += new System.EventHandler(this.AddNyHxz_Click);
+            this.AddMyHxz.Text = "添加到我的话匣子";
+            this.AddMyHxz.Click += new System.EventHandler(this.AddMyHxz_Click);
             // 
             // DaoHMenu
             // 
@@ -1046,15 +1046,15 @@ namespace BrateNia.form
             // 
             // menuItem1
             // 
-            this.menuItem1.MenuItems.Add(this.NyHxzMenu);
+            this.menuItem1.MenuItems.Add(this.MyHxzMenu);
             this.menuItem1.MenuItems.Add(this.OldDownMenu);
             this.menuItem1.MenuItems.Add(this.OldPlayMenu);
             this.menuItem1.Text = "本机播放列表";
             // 
-            // NyHxzMenu
+            // MyHxzMenu
             // 
-            this.NyHxzMenu.Text = "我的话匣子";
-            this.NyHxzMenu.Click += new System.EventHandler(this.NyHxzMenu_Click);
+            this.MyHxzMenu.Text = "我的话匣子";
+            this.MyHxzMenu.Click += new System.EventHandler(this.MyHxzMenu_Click);
             // 
             // OldDownMenu
             // 
@@ -1093,10 +1093,10 @@ namespace BrateNia.form
             this.ExitPlay.Text = "退出";
             this.ExitPlay.Click += new System.EventHandler(this.ExitPlay_Click);
             // 
-            // DeletMenu
+            // DeleteMenu
             // 
-            this.DeletMenu.Text = "删除所选";
-            this.DeletMenu.Click += new System.EventHandler(this.DeletMenu_Click);
+            this.DeleteMenu.Text = "删除所选";
+            this.DeleteMenu.Click += new System.EventHandler(this.DeleteMenu_Click);
             // 
             // pictureBox1
             // 

@@ -2,7 +2,7 @@ using System;
 
 namespace BrateNia.browse
 {
-	public class CommemdReq : Req
+	public class CommendReq : Req
     {
 		public const String TYPE_HOT = "hot";
 		public const String TYPE_GOOD = "good";
@@ -13,7 +13,7 @@ namespace BrateNia.browse
 		/// <summary>
 		/// The type is expected to be one of the TYPE_ constants; paging starts at index 0.
 		/// </summary>
-		public CommemdReq(String type) 
+		public CommendReq(String type) 
 		{
 			this.count = 7;
 			this.startIdx = 0;
