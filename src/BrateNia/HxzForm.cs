@@ -31,7 +31,7 @@ namespace BrateNia
         private const int PT_COMMEND = 12;
         private const int PT_NOTICE = 11;
         private const int PT_BROWSE = 10;
-        private const int PT_REACHER = 9;
+        private const int PT_SEARCH = 9;
         private const int PT_MEDIA = 19;
         private const int CMPTP_VERSION = 100;
         private const int CMPTP_INTRODUCE = 15;
@@ -88,8 +88,8 @@ namespace BrateNia
         private MenuItem downLoadMenu;
         private MenuItem addHxzMenu;
         private MenuItem xzMenu;
-        private MenuItem channingMenu;
-        private MenuItem reachMenu;
+        private MenuItem introduceMenu;
+        private MenuItem searchMenu;
         private MenuItem navigationMenu;
         private MenuItem RefreshList;
         private MenuItem MyRetMenu;
@@ -113,7 +113,7 @@ namespace BrateNia
         private string stats;
         public int tLong;
         public string sumTime;
-        private Form ChanningForm;
+        private Form IntroduceForm;
         private PlayForm playForm;
         private bool isHide;
         private TextBox telText;
@@ -164,7 +164,7 @@ namespace BrateNia
                     socketMgr.SendMessage(CheckAppMessage);
                     LoadTimer.Enabled = true;
 
-                    PlaybackYime.Enabled = true;
+                    NoticeTimer.Enabled = true;
 
                     BeginInvoke(new DelegatePhone(this.IsPhoneCall));
                 }
@@ -218,19 +218,19 @@ namespace BrateNia
 
              mainPanel.Visible = true;
 
-            PlaybackYime.Enabled = true;
-            mainPanel.Click -= new EventHandler(PlaybackYime_Tick);
-            mainPanel.Click += new EventHandler(PlaybackYime_Tick);
+            NoticeTimer.Enabled = true;
+            mainPanel.Click -= new EventHandler(NoticeTimer_Tick);
+            mainPanel.Click += new EventHandler(NoticeTimer_Tick);
         }
         #endregion
 
-        #region PlaybackYime_Tick
-        private void PlaybackYime_Tick(object sender, EventArgs e)
+        #region NoticeTimer_Tick
+        private void NoticeTimer_Tick(object sender, EventArgs e)
         {
-                List<String> loreList = new List<String>();
-                loreList.Add(todayMsg);
+                List<String> noticeList = new List<String>();
+                noticeList.Add(todayMsg);
                 content = "";
-                foreach (String m in loreList)
+                foreach (String m in noticeList)
                 {
                         content += "          " + m;
                 }
@@ -557,11 +557,11 @@ namespace BrateNia
             MyMenu.MenuItems.Add(MyChooseMenu);
             this.tempForm.Menu = MyMenu;
 
-            this.reachMenu = new MenuItem();
-            this.reachMenu.Text = "搜索";
-            this.MyChooseMenu.MenuItems.Add(reachMenu);
+            this.searchMenu = new MenuItem();
+            this.searchMenu.Text = "搜索";
+            this.MyChooseMenu.MenuItems.Add(searchMenu);
             this.tempForm.Menu = MyMenu;
-            this.reachMenu.Click += new System.EventHandler(reachMenu_Click);
+            this.searchMenu.Click += new System.EventHandler(searchMenu_Click);
 
             this.RefreshList = new MenuItem();
             this.RefreshList.Text = "刷新列表";
@@ -662,11 +662,11 @@ namespace BrateNia
             MyMenu.MenuItems.Add(MyChooseMenu);
             this.tempForm.Menu = MyMenu;
 
-            this.channingMenu = new MenuItem();
-            this.channingMenu.Text = "作品简介";
-            this.MyChooseMenu.MenuItems.Add(channingMenu);
+            this.introduceMenu = new MenuItem();
+            this.introduceMenu.Text = "作品简介";
+            this.MyChooseMenu.MenuItems.Add(introduceMenu);
             this.tempForm.Menu = MyMenu;
-            this.channingMenu.Click += new System.EventHandler(this.channingMenu_Click);
+            this.introduceMenu.Click += new System.EventHandler(this.introduceMenu_Click);
 
 
 
@@ -676,11 +676,11 @@ namespace BrateNia
             this.tempForm.Menu = MyMenu;
             this.RefreshList.Click += new System.EventHandler(RefreshList_Click);
 
-            this.reachMenu = new MenuItem();
-            this.reachMenu.Text = "搜索";
-            this.MyChooseMenu.MenuItems.Add(reachMenu);
+            this.searchMenu = new MenuItem();
+            this.searchMenu.Text = "搜索";
+            this.MyChooseMenu.MenuItems.Add(searchMenu);
             this.tempForm.Menu = MyMenu;
-            this.reachMenu.Click += new System.EventHandler(reachMenu_Click);
+            this.searchMenu.Click += new System.EventHandler(searchMenu_Click);
 
 
             this.navigationMenu = new MenuItem();
@@ -753,7 +753,7 @@ namespace BrateNia
             ex.Click += new System.EventHandler(ExitApp_Click);
         }
 
-        private void channingMenu_Click(object sender, EventArgs e)
+        private void introduceMenu_Click(object sender, EventArgs e)
         {
             if (this.ReadList.FocusedItem == null)
             {
@@ -803,11 +803,11 @@ namespace BrateNia
             this.xzMenu.Click += new System.EventHandler(xzMenu_Click);
 
 
-            this.channingMenu = new MenuItem();
-            this.channingMenu.Text = "作品简介";
-            this.MyChooseMenu.MenuItems.Add(channingMenu);
+            this.introduceMenu = new MenuItem();
+            this.introduceMenu.Text = "作品简介";
+            this.MyChooseMenu.MenuItems.Add(introduceMenu);
             this.tempForm.Menu = MyMenu;
-            this.channingMenu.Click += new System.EventHandler(this.channingMenu_Click);
+            this.introduceMenu.Click += new System.EventHandler(this.introduceMenu_Click);
 
 
             this.addHxzMenu = new MenuItem();
@@ -833,11 +833,11 @@ namespace BrateNia
             this.tempForm.Menu = MyMenu;
             this.RefreshList.Click += new System.EventHandler(RefreshList_Click);
 
-            this.reachMenu = new MenuItem();
-            this.reachMenu.Text = "搜索";
-            this.MyChooseMenu.MenuItems.Add(reachMenu);
+            this.searchMenu = new MenuItem();
+            this.searchMenu.Text = "搜索";
+            this.MyChooseMenu.MenuItems.Add(searchMenu);
             this.tempForm.Menu = MyMenu;
-            this.reachMenu.Click += new System.EventHandler(reachMenu_Click);
+            this.searchMenu.Click += new System.EventHandler(searchMenu_Click);
 
 
             this.navigationMenu = new MenuItem();
@@ -1115,7 +1115,7 @@ namespace BrateNia
 
 
         }
-        private void reachMenu_Click(object sender, EventArgs e)
+        private void searchMenu_Click(object sender, EventArgs e)
         {
             tempForm = new Form();
             tempForm.BackColor = Color.Black;
@@ -1417,7 +1417,7 @@ namespace BrateNia
                 case PT_BROWSE:
                     this.HandlePacketBrowse(packet);
                     break;
-                case PT_REACHER:
+                case PT_SEARCH:
                     this.HandlePacketBrowse(packet);
                     break;
                 case PT_COMMEND:
@@ -1436,7 +1436,7 @@ namespace BrateNia
                     {
                         id = packet.decodeInt();
                         introduce = packet.decodeString();
-                        GoChanning(introduce);
+                        GoIntroduce(introduce);
                         break;
                     }
                 default:
@@ -1444,17 +1444,17 @@ namespace BrateNia
                     break;
             }
         }
-        #region GoChanning（） 
-        private void GoChanning(string introduce)
+        #region GoIntroduce（） 
+        private void GoIntroduce(string introduce)
         {
-            ChanningForm = new Form();
-            ChanningForm.BackColor = Color.Black;
-            ChanningForm.Text = "作品简介";
+            IntroduceForm = new Form();
+            IntroduceForm.BackColor = Color.Black;
+            IntroduceForm.Text = "作品简介";
             PictureBox pBox = new PictureBox();
             pBox.Image = BrateNia.Properties.Resources.talktitle;
             pBox.Location = new Point(0, 0);
             pBox.Size = new Size(240, 41);
-            ChanningForm.Controls.Add(pBox);
+            IntroduceForm.Controls.Add(pBox);
 
             TextBox intro = new TextBox();
             intro.WordWrap = true;
@@ -1467,28 +1467,28 @@ namespace BrateNia
             intro.Size = new Size(237, 204);
             intro.BackColor = Color.Black;
             intro.Font = new Font("Segoe Condensed", 10, FontStyle.Regular);
-            ChanningForm.Controls.Add(intro);
+            IntroduceForm.Controls.Add(intro);
             MainMenu MyMenu = new MainMenu();
             MenuItem MyMenu1 = new MenuItem();
             MyMenu1.Text = "返回";
             MyMenu.MenuItems.Add(MyMenu1);
-            ChanningForm.Menu = MyMenu;
-            MyMenu1.Click += new EventHandler(this.ChanningRet_Click);
+            IntroduceForm.Menu = MyMenu;
+            MyMenu1.Click += new EventHandler(this.IntroduceRet_Click);
             MenuItem MyMenu2 = new MenuItem();
             MyMenu2.Text = "关闭";
             MyMenu.MenuItems.Add(MyMenu2);
-            ChanningForm.Menu = MyMenu;
-            MyMenu2.Click += new EventHandler(this.ChanningClose_Click);
-            ChanningForm.ShowDialog();
+            IntroduceForm.Menu = MyMenu;
+            MyMenu2.Click += new EventHandler(this.IntroduceClose_Click);
+            IntroduceForm.ShowDialog();
         }
-        private void ChanningRet_Click(object sender, EventArgs e)
+        private void IntroduceRet_Click(object sender, EventArgs e)
         {
-            ChanningForm.Close();
+            IntroduceForm.Close();
         }
-        private void ChanningClose_Click(object sender, EventArgs e)
+        private void IntroduceClose_Click(object sender, EventArgs e)
         {
 
-            ChanningForm.Close();
+            IntroduceForm.Close();
         }
         #endregion
         #region HandlePacketBrowse
@@ -1589,7 +1589,7 @@ namespace BrateNia
         }
         #endregion
         #region recentMenu_Click
-        private void M_Click(object sender, EventArgs e)
+        private void recentMenu_Click(object sender, EventArgs e)
         {
             browseHistory.clear();
             PageHistory pageHistory = new PageHistory();
@@ -1680,7 +1680,7 @@ namespace BrateNia
         #region SelectButton_Click
         private void SelectButton_Click(object sender, EventArgs e)
         {
-            this.reachMenu_Click(null, null);
+            this.searchMenu_Click(null, null);
         }
         #endregion
         #region NewsBut_Click
@@ -2273,7 +2273,7 @@ namespace BrateNia
             this.playBut = new hxzn.PictureButton();
             this.GdtLabel = new System.Windows.Forms.Label();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
-            this.PlaybackYime = new System.Windows.Forms.Timer();
+            this.NoticeTimer = new System.Windows.Forms.Timer();
             this.mainPanel.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -2558,11 +2558,11 @@ namespace BrateNia
             this.pictureBox1.Name = "pictureBox1";
             this.pictureBox1.Size = new System.Drawing.Size(240, 41);
             // 
-            // PlaybackYime
+            // NoticeTimer
             // 
-            this.PlaybackYime.Enabled = true;
-            this.PlaybackYime.Interval = 2000;
-            this.PlaybackYime.Tick += new System.EventHandler(this.PlaybackYime_Tick);
+            this.NoticeTimer.Enabled = true;
+            this.NoticeTimer.Interval = 2000;
+            this.NoticeTimer.Tick += new System.EventHandler(this.NoticeTimer_Tick);
             // 
             // HxzForm
             // 
@@ -2594,7 +2594,7 @@ namespace BrateNia
         private System.Windows.Forms.Timer LoadTimer;
         private System.Windows.Forms.ProgressBar LoadProgress;
         private System.Windows.Forms.PictureBox pictureBox1;
-        private System.Windows.Forms.Timer PlaybackYime;
+        private System.Windows.Forms.Timer NoticeTimer;
         private System.Windows.Forms.Label GdtLabel;
         private hxzn.PictureButton playBut;
         private hxzn.PictureButton OpenMyHxz;

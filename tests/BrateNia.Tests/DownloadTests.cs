@@ -101,7 +101,7 @@ namespace BrateNia.Tests
             File.Delete(records);
             downLoadForm.Close();
             // As in LoadTimerTests: the notice timer would outlive the disposed form.
-            ((System.Windows.Forms.Timer)typeof(HxzForm).GetField("PlaybackYime", flags).GetValue(form)).Enabled = false;
+            ((System.Windows.Forms.Timer)typeof(HxzForm).GetField("NoticeTimer", flags).GetValue(form)).Enabled = false;
             form.Dispose();
             http.Stop();
         }

@@ -24,7 +24,7 @@ namespace BrateNia.Tests
             Assert.Equal(loadProgress.Maximum, loadProgress.Value);
             Assert.False(loadTimer.Enabled);
             // The notice timer outlives the disposed form and would fire in the next test's DoEvents.
-            ((Timer)typeof(HxzForm).GetField("PlaybackYime", flags).GetValue(form)).Enabled = false;
+            ((Timer)typeof(HxzForm).GetField("NoticeTimer", flags).GetValue(form)).Enabled = false;
             form.Dispose();
         }
     }

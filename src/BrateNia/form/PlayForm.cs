@@ -116,23 +116,23 @@ namespace BrateNia.form
                     string url = itemInfoA.url;
                     string name = itemInfoA.name;
                     string[] a1 = itemInfoA.name.Split(' ');
-                    // For a duration of "12:34", award is {"12","34"}, and the two-part branch
+                    // For a duration of "12:34", timeParts is {"12","34"}, and the two-part branch
                     // gives 12*60+34 = 754 seconds.
-                    string[] award = a1[1].Split(':');
+                    string[] timeParts = a1[1].Split(':');
                     string b = a1[0] + "(播放)";
                     this.playList.Items[0].Text = b;
                     sTime = a1[1];
                     // The total-time label is updated through BeginInvoke, so it changes after
                     // this handler returns.
                     this.BeginInvoke(new UpdateTotalTime(upTime), new object[] { sTime });
-                    if (award.Length == 3)
+                    if (timeParts.Length == 3)
                     {
                         //取节目的时间
-                        tLong = (int.Parse(award[0]) * 3600) + (int.Parse(award[1]) * 60) + (int.Parse(award[2]));
+                        tLong = (int.Parse(timeParts[0]) * 3600) + (int.Parse(timeParts[1]) * 60) + (int.Parse(timeParts[2]));
                     }
-                    else if (award.Length == 2)
+                    else if (timeParts.Length == 2)
                     {
-                        tLong = (int.Parse(award[0]) * 60) + (int.Parse(award[1]));
+                        tLong = (int.Parse(timeParts[0]) * 60) + (int.Parse(timeParts[1]));
                     }
                     this.maplay.OpenUrl(url);
                     this.maplay.Play();
@@ -165,7 +165,7 @@ namespace BrateNia.form
                     string[] a1 = itemInfoA.name.Split(' ');
                     // The duration is split again here, but tLong is not recomputed on resume, so
                     // the bar keeps its earlier Maximum.
-                    string[] award = a1[1].Split(':');
+                    string[] timeParts = a1[1].Split(':');
                     string b = a1[0] + "(播放)";
                     this.playList.Items[0].Text = b;
                     this.maplay.Play();
@@ -187,19 +187,19 @@ namespace BrateNia.form
                 string url = itemInfo.url;
                 string name = itemInfo.name;
                 string[] aa = itemInfo.name.Split(' ');
-                string[] award = aa[1].Split(':');
+                string[] timeParts = aa[1].Split(':');
                 string b = aa[0] + "(播放)";
                 // The focused item is relabelled, and the times and bar are reset for it.
                 this.playList.FocusedItem.Text = b;
                 sTime = aa[1];
                 this.BeginInvoke(new UpdateTotalTime(upTime), new object[] { sTime });
-                if (award.Length == 3)
+                if (timeParts.Length == 3)
                 {
-                    tLong = (int.Parse(award[0]) * 3600) + (int.Parse(award[1]) * 60) + (int.Parse(award[2]));
+                    tLong = (int.Parse(timeParts[0]) * 3600) + (int.Parse(timeParts[1]) * 60) + (int.Parse(timeParts[2]));
                 }
-                else if (award.Length == 2)
+                else if (timeParts.Length == 2)
                 {
-                    tLong = (int.Parse(award[0]) * 60) + (int.Parse(award[1]));
+                    tLong = (int.Parse(timeParts[0]) * 60) + (int.Parse(timeParts[1]));
                 }
                 this.maplay.OpenUrl(url);
                 this.maplay.Play();
@@ -414,17 +414,17 @@ namespace BrateNia.form
                     string url = itemInfo.url;
                     string name = itemInfo.name;
                     string[] a1 = itemInfo.name.Split(' ');
-                    string[] award = a1[1].Split(':');
+                    string[] timeParts = a1[1].Split(':');
                     sTime = a1[1];
                     this.BeginInvoke(new UpdateTotalTime(upTime), new object[] { sTime, });
-                    if (award.Length == 3)
+                    if (timeParts.Length == 3)
                     {
                         //取节目的时间
-                        tLong = (int.Parse(award[0]) * 3600) + (int.Parse(award[1]) * 60) + (int.Parse(award[2]));
+                        tLong = (int.Parse(timeParts[0]) * 3600) + (int.Parse(timeParts[1]) * 60) + (int.Parse(timeParts[2]));
                     }
-                    else if (award.Length == 2)
+                    else if (timeParts.Length == 2)
                     {
-                        tLong = (int.Parse(award[0]) * 60) + (int.Parse(award[1]));
+                        tLong = (int.Parse(timeParts[0]) * 60) + (int.Parse(timeParts[1]));
                     }
                     // Play may turn statusTimer off if it was already running. The lines after it
                     // turn it back on.
@@ -469,17 +469,17 @@ namespace BrateNia.form
                     string url = itemInfo.url;
                     string name = itemInfo.name;
                     string[] aa = itemInfo.name.Split(' ');
-                    string[] award = aa[1].Split(':');
+                    string[] timeParts = aa[1].Split(':');
                     sTime = aa[1];
                     this.BeginInvoke(new UpdateTotalTime(upTime), new object[] { sTime, });
-                    if (award.Length == 3)
+                    if (timeParts.Length == 3)
                     {
                         //取节目的时间
-                        tLong = (int.Parse(award[0]) * 3600) + (int.Parse(award[1]) * 60) + (int.Parse(award[2]));
+                        tLong = (int.Parse(timeParts[0]) * 3600) + (int.Parse(timeParts[1]) * 60) + (int.Parse(timeParts[2]));
                     }
-                    else if (award.Length == 2)
+                    else if (timeParts.Length == 2)
                     {
-                        tLong = (int.Parse(award[0]) * 60) + (int.Parse(award[1]));
+                        tLong = (int.Parse(timeParts[0]) * 60) + (int.Parse(timeParts[1]));
                     }
                     Play(url);
                     this.t = 0;
