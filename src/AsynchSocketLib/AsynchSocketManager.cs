@@ -171,10 +171,10 @@ namespace AsynchSocketLib
 						{
 							try
 							{
-                                Receive(8);
+                                Receive(HEADER_SIZE);
                               
                                 int type = ParseInt(buffer, 0);
-                                int length = ParseInt(buffer, 4);
+                                int length = ParseInt(buffer, TYPE_SIZE);
                                 // A negative length cannot be framed, so the connection is
                                 // dropped.
                                 if (length < 0)

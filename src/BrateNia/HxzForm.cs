@@ -39,7 +39,6 @@ namespace BrateNia
         private delegate void HandleBrowseDelegate(PageHistory pageHistory);
         private delegate void DownloadFileDelegate(String url, String fname);
         public string content;
-        string category = "ppc5";
         #region Variable definitions
         private Graphics graph;
         // Object to handle asynchronous connection and socket communication
@@ -160,7 +159,7 @@ namespace BrateNia
 
                 else if (socketMgr.IsConnected)
                 {
-                    string CheckAppMessage = string.Format("<r m=\"version\"><p v=\"{0}\"/><p v=\"{1}\"/></r>", "ppc5", "1.0.0.0");
+                    string CheckAppMessage = string.Format("<r m=\"version\"><p v=\"{0}\"/><p v=\"{1}\"/></r>", Constants.category, Constants.Oldversion);
                     socketMgr.SendMessage(CheckAppMessage);
                     LoadTimer.Enabled = true;
 
@@ -459,7 +458,7 @@ namespace BrateNia
             if (this.ReadList.FocusedItem == null)
             {
                 ItemInfo itemInfo1 = ReadList.Items[0].Tag as ItemInfo;
-                if (itemInfo1.type != 3)
+                if (itemInfo1.type != ItemInfo.TYPE_URL)
                 {
                     PageHistory pageHistory1 = new PageHistory();
                     pageHistory1.notifySendReq += new DelegateNotifySendReq(SendReq);
@@ -472,12 +471,9 @@ namespace BrateNia
                     return;
                 }
                 recentPlayList.AddItem(itemInfo1);
-                String urs = itemInfo1.url;
-                String Pname = itemInfo1.name;
                 string[] temp1;
                 string[] time1;
-                string name2 = itemInfo1.name.ToString();
-                temp1 = name2.Split(' ');
+                temp1 = itemInfo1.name.Split(' ');
                 String str1 = temp1[1];
                 time1 = str1.Split(':');
                 sumTime = temp1[1];
@@ -496,7 +492,7 @@ namespace BrateNia
             else
             {
                 ItemInfo itemInfo = ReadList.FocusedItem.Tag as ItemInfo;
-                if (itemInfo.type != 3)
+                if (itemInfo.type != ItemInfo.TYPE_URL)
                 {
                     PageHistory pageHistory1 = new PageHistory();
                     pageHistory1.notifySendReq += new DelegateNotifySendReq(SendReq);
@@ -509,12 +505,9 @@ namespace BrateNia
                     return;
                 }
                 recentPlayList.AddItem(itemInfo);
-                String urs = itemInfo.url;
-                String Pname = itemInfo.name;
                 string[] temp;
                 string[] time;
-                string name1 = itemInfo.name.ToString();
-                temp = name1.Split(' ');
+                temp = itemInfo.name.Split(' ');
                 String str = temp[1];
                 time = str.Split(':');
                 //时间
@@ -1170,7 +1163,7 @@ namespace BrateNia
             title = "搜索结果";
             SearchReq req = new SearchReq();
             req.startIdx = 0;
-            req.count = 7;
+            req.count = Constants.NUM_PER_PAGE;
             req.words = KeyText.Text;
             pageHistory.req = req;
             browseHistory.pageHistories.Add(pageHistory);
@@ -1193,7 +1186,7 @@ namespace BrateNia
             if (this.ReadList.FocusedItem == null)
             {
                 ItemInfo itemInfo1 = ReadList.Items[0].Tag as ItemInfo;
-                if (itemInfo1.type != 3)
+                if (itemInfo1.type != ItemInfo.TYPE_URL)
                 {
                     PageHistory pageHistory1 = new PageHistory();
                     pageHistory1.notifySendReq += new DelegateNotifySendReq(SendReq);
@@ -1209,12 +1202,9 @@ namespace BrateNia
                     playForm.Close();
                 }
                 recentPlayList.AddItem(itemInfo1);
-                String urs = itemInfo1.url;
-                String Pname = itemInfo1.name;
                 string[] temp1;
                 string[] time1;
-                string name2 = itemInfo1.name.ToString();
-                temp1 = name2.Split(' ');
+                temp1 = itemInfo1.name.Split(' ');
                 String str1 = temp1[1];
                 time1 = str1.Split(':');
 
@@ -1233,9 +1223,9 @@ namespace BrateNia
             else
             {
                 ItemInfo itemInfo = ReadList.FocusedItem.Tag as ItemInfo;
-                if (itemInfo.type != 3)
+                if (itemInfo.type != ItemInfo.TYPE_URL)
                 {
-                    if (itemInfo.type == 4)
+                    if (itemInfo.type == ItemInfo.TYPE_SEARCH)
                     {
                         this.doSearch(itemInfo.name);
                     }
@@ -1256,12 +1246,9 @@ namespace BrateNia
                     playForm.Close();
                 }
                 recentPlayList.AddItem(itemInfo);
-                String urs = itemInfo.url;
-                String Pname = itemInfo.name;
                 string[] temp;
                 string[] time;
-                string name1 = itemInfo.name.ToString();
-                temp = name1.Split(' ');
+                temp = itemInfo.name.Split(' ');
                 String str = temp[1];
                 time = str.Split(':');
 
@@ -1299,7 +1286,7 @@ namespace BrateNia
                 if (this.ReadList.FocusedItem == null)
                 {
                     ItemInfo itemInfo1 = ReadList.Items[0].Tag as ItemInfo;
-                    if (itemInfo1.type != 3)
+                    if (itemInfo1.type != ItemInfo.TYPE_URL)
                     {
                         PageHistory pageHistory1 = new PageHistory();
                         pageHistory1.notifySendReq += new DelegateNotifySendReq(SendReq);
@@ -1312,12 +1299,9 @@ namespace BrateNia
                     else
                     {
                         recentPlayList.AddItem(itemInfo1);
-                        String urs = itemInfo1.url;
-                        String Pname = itemInfo1.name;
                         string[] temp1;
                         string[] time1;
-                        string name2 = itemInfo1.name.ToString();
-                        temp1 = name2.Split(' ');
+                        temp1 = itemInfo1.name.Split(' ');
                         String str1 = temp1[1];
                         time1 = str1.Split(':');
                         sumTime = temp1[1];
@@ -1337,7 +1321,7 @@ namespace BrateNia
                 else
                 {
                     ItemInfo itemInfo = ReadList.FocusedItem.Tag as ItemInfo;
-                    if (itemInfo.type != 3)
+                    if (itemInfo.type != ItemInfo.TYPE_URL)
                     {
                         PageHistory pageHistory1 = new PageHistory();
                         pageHistory1.notifySendReq += new DelegateNotifySendReq(SendReq);
@@ -1350,12 +1334,9 @@ namespace BrateNia
                     else
                     {
                         recentPlayList.AddItem(itemInfo);
-                        String urs = itemInfo.url;
-                        String Pname = itemInfo.name;
                         string[] temp;
                         string[] time;
-                        string name1 = itemInfo.name.ToString();
-                        temp = name1.Split(' ');
+                        temp = itemInfo.name.Split(' ');
                         String str = temp[1];
                         time = str.Split(':');
                         sumTime = temp[1];
@@ -1381,7 +1362,7 @@ namespace BrateNia
         #region IsUpdate()
         private void IsUpdate(String version, String sjUrl)
         {
-            if (version != "1.0.0.0")
+            if (version != Constants.Oldversion)
             {
                 MessageBox.Show("话匣子程序有新版本，请升级!", "更新提示:");
                 Process.Start("IExplore.exe", sjUrl);
@@ -1389,14 +1370,14 @@ namespace BrateNia
             }
             else
             {
-                string FmAppMessage = string.Format("<r m=\"notice\"></r>");
+                string FmAppMessage = "<r m=\"notice\"></r>";
                 socketMgr.SendMessage(FmAppMessage);
             }
         }
         #endregion
         private void HandlePacket(Packet packet)
         {
-            switch ((int)packet.type)
+            switch (packet.type)
             {
 
 
@@ -1582,7 +1563,7 @@ namespace BrateNia
             pageHistory.notifySendReq += new DelegateNotifySendReq(SendReq);
             pageHistory.notifyPageUpdate += new DelegateNotifyPageUpdate(showPage);
             title = "今日推荐";
-            CommendReq req = new CommendReq("hot");
+            CommendReq req = new CommendReq(CommendReq.TYPE_HOT);
             pageHistory.req = req;
             browseHistory.pageHistories.Add(pageHistory);
             socketMgr.SendMessage(req.toRequestString());
@@ -1628,7 +1609,7 @@ namespace BrateNia
             pageHistory.notifySendReq += new DelegateNotifySendReq(SendReq);
             pageHistory.notifyPageUpdate += new DelegateNotifyPageUpdate(showPage);
             title = "排行榜";
-            CommendReq req = new CommendReq("rank");
+            CommendReq req = new CommendReq(CommendReq.TYPE_RANK);
             pageHistory.req = req;
             browseHistory.pageHistories.Add(pageHistory);
             socketMgr.SendMessage(req.toRequestString());
@@ -1642,7 +1623,7 @@ namespace BrateNia
             pageHistory.notifySendReq += new DelegateNotifySendReq(SendReq);
             pageHistory.notifyPageUpdate += new DelegateNotifyPageUpdate(showPage);
             title = "精品读物";
-            CommendReq req = new CommendReq("good");
+            CommendReq req = new CommendReq(CommendReq.TYPE_GOOD);
             pageHistory.req = req;
             browseHistory.pageHistories.Add(pageHistory); 
             socketMgr.SendMessage(req.toRequestString());
@@ -1656,7 +1637,7 @@ namespace BrateNia
             pageHistory.notifySendReq += new DelegateNotifySendReq(SendReq);
             pageHistory.notifyPageUpdate += new DelegateNotifyPageUpdate(showPage);
             title = "读物大全";
-            BrowseReq req = new BrowseReq(1, 1);
+            BrowseReq req = new BrowseReq(1, ItemInfo.TYPE_NODE);
             pageHistory.req = req;
             browseHistory.pageHistories.Add(pageHistory);
             socketMgr.SendMessage(req.toRequestString());
@@ -1670,7 +1651,7 @@ namespace BrateNia
             title = "热门-查询结果";
             SearchReq req = new SearchReq();
             req.startIdx = 0;
-            req.count = 7;
+            req.count = Constants.NUM_PER_PAGE;
             req.words = words;
             pageHistory.req = req;
             browseHistory.pageHistories.Add(pageHistory);
@@ -1793,7 +1774,7 @@ namespace BrateNia
         #region UpgradeMenu_Click 在线升级
         private void UpgradeMenu_Click(object sender, EventArgs e)
         {
-            if (version != null && version != "1.0.0.0")
+            if (version != null && version != Constants.Oldversion)
             {
                 Process.Start("IExplore.exe", sjUrl);
                 Application.Exit();
@@ -2011,7 +1992,7 @@ namespace BrateNia
             pageHistory.notifySendReq += new DelegateNotifySendReq(SendReq);
             pageHistory.notifyPageUpdate += new DelegateNotifyPageUpdate(showPage);
             title = "媒体合作";
-            BrowseReq req = new BrowseReq(119, 1);
+            BrowseReq req = new BrowseReq(119, ItemInfo.TYPE_NODE);
             pageHistory.req = req;
             browseHistory.pageHistories.Add(pageHistory);
             socketMgr.SendMessage(req.toRequestString());

@@ -45,7 +45,7 @@ namespace BrateNia
         public string decodeString()
         {
              short len = decodeShort();
-             String ret = Encoding.UTF8.GetString(content, idx,(int) len);
+             String ret = Encoding.UTF8.GetString(content, idx, len);
              idx += len;
              return ret;
         }

@@ -106,18 +106,18 @@ namespace BrateNia
                         return false;
                     }
                     bool opened = false;
-                    bool count = false;
+                    bool returned = false;
                     int i = 0;
                     // Retries only when the native call throws, up to 10 times with 2 seconds
                     // between tries, so the worst case blocks about 20 seconds. A false result
                     // from MAP_OpenURL ends the loop at once.
-                    while (!count && i < 10)
+                    while (!returned && i < 10)
                     {
                         try
                         {
                             //断连或出错session自动断开，在获取标签信息等操作中容易发生，影响不大
                             opened = MAP_OpenURL(player, url);
-                            count = true;
+                            returned = true;
                         }
                         catch
                         {
@@ -152,16 +152,14 @@ namespace BrateNia
                         MessageBox.Show("Url is null!");
                         return false;
                     }
-                    bool opened = MAP_Open(player, file);
-                    return opened;
+                    return MAP_Open(player, file);
                 }
             }
             public bool Play()
             {
                 unsafe
                 {
-                    bool ret = MAP_Play(player);
-                    return ret;
+                    return MAP_Play(player);
                 }
             }
             public void Close()

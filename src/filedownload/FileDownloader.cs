@@ -15,7 +15,7 @@ namespace filedownload
     public class FileDownloader
     {
         private const int BUF_SIZE = 1024;
-        private byte[] buf = new byte[1024];
+        private byte[] buf = new byte[BUF_SIZE];
         private ItemInfo item =  new ItemInfo();
         public String url;
         public String fname;
@@ -46,7 +46,7 @@ namespace filedownload
             HttpWebResponse resp;
             try
             {
-                resp = (HttpWebResponse)( req).GetResponse();
+                resp = (HttpWebResponse)req.GetResponse();
             }
             catch
             {
@@ -121,7 +121,6 @@ namespace filedownload
         {
             contentLength = pos;
             fstream.Close();
-            String a = FileName;
             percent = 100;
            
         }

@@ -15,7 +15,7 @@ namespace BrateNia.browse
 		/// </summary>
 		public CommendReq(String type) 
 		{
-			this.count = 7;
+			this.count = Constants.NUM_PER_PAGE;
 			this.startIdx = 0;
 			this.total = 0;
 			this.type = type;

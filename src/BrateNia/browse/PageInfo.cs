@@ -27,7 +27,7 @@ namespace BrateNia.browse
         /// </summary>
         public int getEnd()
         {
-            return startIdx + 7;
+            return startIdx + Constants.NUM_PER_PAGE;
         }
     }
 }

@@ -18,8 +18,7 @@ namespace BrateNia.browse
         /// </summary>
         public override string toRequestString()
         {
-            string req = string.Format("<r m=\"search\"><p v=\"{3}\"/><p v=\"{0}\"/><p v=\"{1}\"/><p v=\"{2}\"/></r>", this.startIdx, this.count, this.total, escape(words));
-            return req;
+            return string.Format("<r m=\"search\"><p v=\"{3}\"/><p v=\"{0}\"/><p v=\"{1}\"/><p v=\"{2}\"/></r>", this.startIdx, this.count, this.total, escape(words));
         }
 
         private static string escape(string value)

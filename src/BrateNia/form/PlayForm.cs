@@ -52,7 +52,7 @@ namespace BrateNia.form
             this.maplay = maplay;
             this.playList.ItemActivate += new EventHandler(playList_ItemActivate);
             this.statusTimer.Tick += new EventHandler(statusTimer_Tick);
-            //应用的优化改进：通过参数传值传入父窗口（主页面）
+            //通过参数传值传入父窗口（主页面）
             this.hxzForm = hxzForm_;
         }
         #endregion 传参
@@ -114,7 +114,6 @@ namespace BrateNia.form
                 if (a.Length == 1)
                 {
                     string url = itemInfoA.url;
-                    string name = itemInfoA.name;
                     string[] a1 = itemInfoA.name.Split(' ');
                     // For a duration of "12:34", timeParts is {"12","34"}, and the two-part branch
                     // gives 12*60+34 = 754 seconds.
@@ -146,7 +145,7 @@ namespace BrateNia.form
                     this.PlayBar.Maximum = tLong;
                     return;
                 }
-                else if ((a[1]).ToString() == "播放)")
+                else if (a[1] == "播放)")
                 {
                     // Pausing stops all three timers, so the elapsed time and the bar stay where
                     // they were until resume.
@@ -158,10 +157,9 @@ namespace BrateNia.form
                     this.maplay.Pause();
                     return;
                 }
-                else if ((a[1]).ToString() == "暂停)")
+                else if (a[1] == "暂停)")
                 {
                     string url = itemInfoA.url;
-                    string name = itemInfoA.name;
                     string[] a1 = itemInfoA.name.Split(' ');
                     // The duration is split again here, but tLong is not recomputed on resume, so
                     // the bar keeps its earlier Maximum.
@@ -178,14 +176,9 @@ namespace BrateNia.form
             }
             else
             {
-                for (int k = 0; k < this.playList.Items.Count; k++)
-                {
-                    string str2 = playList.Items[k].Text;
-                }
                 //得到当前播放项的转递参数
                 ItemInfo itemInfo = this.playList.FocusedItem.Tag as ItemInfo;
                 string url = itemInfo.url;
-                string name = itemInfo.name;
                 string[] aa = itemInfo.name.Split(' ');
                 string[] timeParts = aa[1].Split(':');
                 string b = aa[0] + "(播放)";
@@ -357,7 +350,6 @@ namespace BrateNia.form
         /// </summary>
         private void PlayForm_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            Maplay map = new Maplay();
             maplay.Close();
             if (statusTimer != null)
             {
@@ -412,7 +404,6 @@ namespace BrateNia.form
                     ItemInfo itemInfo = this.playList.Items[0].Tag as ItemInfo;
 
                     string url = itemInfo.url;
-                    string name = itemInfo.name;
                     string[] a1 = itemInfo.name.Split(' ');
                     string[] timeParts = a1[1].Split(':');
                     sTime = a1[1];
@@ -467,7 +458,6 @@ namespace BrateNia.form
                     }
 
                     string url = itemInfo.url;
-                    string name = itemInfo.name;
                     string[] aa = itemInfo.name.Split(' ');
                     string[] timeParts = aa[1].Split(':');
                     sTime = aa[1];
@@ -633,7 +623,7 @@ namespace BrateNia.form
             playTime.Enabled = false;
             statusTimer.Enabled = false;
             maplay.Close();
-            //1 调用父窗体的方法打开我的话匣子
+            //调用父窗体的方法打开我的话匣子
             hxzForm.OpenMyHxz_Click(null, null);
         }
 
@@ -852,7 +842,7 @@ namespace BrateNia.form
             this.SpentTime.Enabled = false;
             this.statusTimer.Enabled = false;
             maplay.Close();
-            //1 调用父窗体的方法打开我的话匣子
+            //调用父窗体的方法打开我的话匣子
             string a = "RetHxz";
             if (hxzForm != null)
             hxzForm.BeginInvoke(new DelegateGoToday(hxzForm.GoToday), new object[] { a });

@@ -19,7 +19,7 @@ namespace BrateNia.record
         private const char COLUMN_DELIMITOR = '$';
         private const string LINE_DELIMITOR = "\r\n";
         private const int BUF_SIZE = 1024;
-        private byte[] buf = new byte[1024];
+        private byte[] buf = new byte[BUF_SIZE];
 
         /// <summary>
         /// The file is read once here, and a missing file gives an empty list. A limit of 0 means
@@ -41,7 +41,7 @@ namespace BrateNia.record
                 // rewritten only if its position changed.
                 if (it.id == item.id)
                 {
-                    if ((object)list[0] != (object)it)
+                    if (list[0] != it)
                     {
                         list.RemoveAt(i);
                         list.Insert(0, it);
@@ -145,7 +145,7 @@ namespace BrateNia.record
                 if (lines[i] != null && lines[i].Length != 0)
                 {
                     String chars = lines[i].Substring(0, lines[i].Length - 1);
-                    String[] fields = chars.Split('$');
+                    String[] fields = chars.Split(COLUMN_DELIMITOR);
                     ItemInfo item = new ItemInfo();
                     item.id = Int32.Parse(fields[0]);
                     item.name = fields[1];
