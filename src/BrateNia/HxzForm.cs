@@ -149,15 +149,14 @@ namespace BrateNia
                 Uri uri = new Uri("http://server1.audiobook.example");
                 String hostname = uri.Host;
                 String ipaddress = Dns.Resolve(hostname).AddressList[0].ToString();
-                IPAddress ip = IPAddress.Parse(ipaddress);
                 socketMgr = new AsynchSocketManager();
                 socketMgr.OnPacket += new AsynchSocketManager.OnPacketDelegate(HandlePacket);
-                socketMgr.Connect(ip.ToString(), port);
+                socketMgr.Connect(ipaddress, port);
 
                 if (!socketMgr.IsConnected)
                     MessageBox.Show("连接失败!");
 
-                else if (socketMgr.IsConnected)
+                else
                 {
                     string CheckAppMessage = string.Format("<r m=\"version\"><p v=\"{0}\"/><p v=\"{1}\"/></r>", Constants.category, Constants.Oldversion);
                     socketMgr.SendMessage(CheckAppMessage);
@@ -238,8 +237,8 @@ namespace BrateNia
                 GdtLabel.Text = content;
                 using (Graphics g = this.CreateGraphics())
                 {
-                    SizeF ulabSize = g.MeasureString(GdtLabel.Text, GdtLabel.Font);
-                    GdtLabel.Size = ulabSize.ToSize();
+                    SizeF labelSize = g.MeasureString(GdtLabel.Text, GdtLabel.Font);
+                    GdtLabel.Size = labelSize.ToSize();
                 }
                 GdtLabel.Left = (GdtLabel.Left - 10) % this.Width;
         }
@@ -1822,14 +1821,14 @@ namespace BrateNia
             pBox.Location = new Point(0, 0);
             pBox.Size = new Size(240, 50);
 
-            Label isX = new Label();
-            isX.Text = "\r\n帮助";
-            isX.TextAlign = ContentAlignment.TopCenter;
-            isX.Font = new Font("Tahoma", 10, FontStyle.Regular);
-            isX.Size = new Size(240, 37);
-            isX.Location = new Point(0, 53);
-            isX.BackColor = Color.Black;
-            isX.ForeColor = Color.White;
+            Label titleLabel = new Label();
+            titleLabel.Text = "\r\n帮助";
+            titleLabel.TextAlign = ContentAlignment.TopCenter;
+            titleLabel.Font = new Font("Tahoma", 10, FontStyle.Regular);
+            titleLabel.Size = new Size(240, 37);
+            titleLabel.Location = new Point(0, 53);
+            titleLabel.BackColor = Color.Black;
+            titleLabel.ForeColor = Color.White;
 
             Label Txt = new Label();
             Txt.Text = "手机中最炫的有声读物下载播放器\r\n1、海量有声读物任你听；\r\n2、支持在线收听和下载；\r\n3、完善的播放列表和播放控制；\r\n4、客户端智能升级，随时享用新功能；\r\n5、注意事项：下载文件存放在话匣子客户端安装目录下。";
@@ -1840,7 +1839,7 @@ namespace BrateNia
             Txt.Size = new Size(240, 155);
             tempForm.Controls.Add(pBox);
             tempForm.Controls.Add(Txt);
-            tempForm.Controls.Add(isX);
+            tempForm.Controls.Add(titleLabel);
 
 
 
@@ -1870,14 +1869,14 @@ namespace BrateNia
             pBox.Location = new Point(0, 0);
             pBox.Size = new Size(240, 50);
 
-            Label isX = new Label();
-            isX.Text = "\r\n关于";
-            isX.Font = new Font("Tahoma", 9, FontStyle.Regular);
-            isX.Size = new Size(240, 36);
-            isX.Location = new Point(0, 53);
-            isX.BackColor = Color.Black;
-            isX.ForeColor = Color.White;
-            isX.TextAlign = ContentAlignment.TopCenter;
+            Label titleLabel = new Label();
+            titleLabel.Text = "\r\n关于";
+            titleLabel.Font = new Font("Tahoma", 9, FontStyle.Regular);
+            titleLabel.Size = new Size(240, 36);
+            titleLabel.Location = new Point(0, 53);
+            titleLabel.BackColor = Color.Black;
+            titleLabel.ForeColor = Color.White;
+            titleLabel.TextAlign = ContentAlignment.TopCenter;
             Label Txt = new Label();
             Txt.BackColor = Color.Black;
             Txt.ForeColor = Color.White;
@@ -1893,7 +1892,7 @@ namespace BrateNia
 
             tempForm.Controls.Add(pBox);
             tempForm.Controls.Add(Txt);
-            tempForm.Controls.Add(isX);
+            tempForm.Controls.Add(titleLabel);
             okMenu.Click += new EventHandler(this.AboutOkBut_Click);
             tempForm.ShowDialog();
         }
